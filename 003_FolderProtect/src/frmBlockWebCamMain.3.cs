@@ -20,7 +20,6 @@ using WaitForms;
 
 namespace FolderProtect
 {
-  using BRIRATIA.UnBlkCam;
 
   public partial class frmBlockWebCamMain : Telerik.WinControls.UI.RadForm, IMyWebCamCloseInterface
   {

@@ -63,7 +63,7 @@ namespace FolderProtect {
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.Filter = clsLang.clsLang.msg_select_allfiles_exe + "|" + clsComFile.main.g_ExeFilter;
 
-                if (dwActionType == clsCommon.main.ActionType.Allow) {
+                if (dwActionType == clsCommon.main.ActionType.allow) {
                     dlg.Title = clsLang.clsLang.msg_allow_application;
                 }
                 else {

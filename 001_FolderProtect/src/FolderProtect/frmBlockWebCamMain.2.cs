@@ -9,10 +9,8 @@ using clsGlobal;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using System.Data.SQLite;
-using clsLicense;
 using clsLog;
 using Telerik.WinControls.Primitives;
-using clsOption;
 using clsLang;
 
 namespace FolderProtect

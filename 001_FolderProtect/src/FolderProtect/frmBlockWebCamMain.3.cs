@@ -6,19 +6,8 @@ using Telerik.WinControls.UI;
 using static clsLog.main;
 using static clsCommon.main;
 using clsLang;
-using clsCrypto;
-using clsUtil;
-using clsFileInfo;
-using clsRegistry;
-using clsDesClient;
-using clsDateTime;
-using clsRegCommon;
 using clsRegProtect;
-using clsBlockControl;
-using clsExportToFile;
 using clsGlobal;
-using clsStatistics;
-using clsClientAPI;
 
 
 namespace FolderProtect

@@ -13,7 +13,6 @@ using System.ServiceProcess;
 
 using System.Drawing;           // Drawing2D
 using System.Data.SQLite;
-using WindowsFormsApp15;
 
 namespace FolderProtect
 {

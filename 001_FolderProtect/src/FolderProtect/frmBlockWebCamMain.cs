@@ -112,26 +112,7 @@ namespace FolderProtect
         bool bIsChangedPolicy = false;
         int curPanelIndex;
 
-        private enum MainOptionType
-        {
-            MainOption_1,
-            MainOption_2,
-            MainOption_3,
-            MainOption_4,
-            MainOption_5,
-            MainOption_6,
-            MainOption_7,
-            MainOption_8,
-            /// <summary>
-            /// MainOption_99 stands apart from the numbered 1 to 8 options. Code that walks the
-            /// options in order should not assume the values are contiguous.
-            /// </summary>
-            MainOption_99
-        };
-        /// <summary>
-        /// The form starts on the first option.
-        /// </summary>
-        private MainOptionType mainOption = MainOptionType.MainOption_1;
+        private MainOptionType mainOption;
 
         private int dwVersionCount = 0;
         private bool bIsMenuWaiting = false;
