@@ -93,6 +93,17 @@ namespace clsWEB
 
         clsLog.main refLog = new clsLog.main();
 
+        /// <summary>
+        /// When the ServerUrl setting (appSettings of the exe's config) is not empty, it takes the
+        /// place of the scheme and host of every address this class posts to or downloads from.
+        /// </summary>
+        static string MapServerUrl(string szURL)
+        {
+            string szServerUrl = System.Configuration.ConfigurationManager.AppSettings["ServerUrl"];
+            if (string.IsNullOrEmpty(szServerUrl)) return szURL;
+            return szServerUrl.TrimEnd('/') + new Uri(szURL).PathAndQuery;
+        }
+
        
         public bool IsConnectedToWEB()
         {
@@ -120,7 +131,7 @@ namespace clsWEB
                 {
                     string szDummyUrl = "https://www.dalmeTix.com/prg/sp_CheckServerDummy.asp";
                     string szDummyStr = "PC=" + clsGlobal.clsGlobal.g_ProductType.ToString();
-                    WebRequest dummyRequest = WebRequest.Create(szDummyUrl);
+                    WebRequest dummyRequest = WebRequest.Create(MapServerUrl(szDummyUrl));
                     dummyRequest.Method = "POST";
                     dummyRequest.Credentials = CredentialCache.DefaultCredentials;
                     dummyRequest.Timeout = dwWebTimeout;
@@ -157,7 +168,7 @@ namespace clsWEB
             // Create a request using a URL that can receive a post. 
             try
             {
-                WebRequest request = WebRequest.Create(szURL);
+                WebRequest request = WebRequest.Create(MapServerUrl(szURL));
                 // Set the Method property of the request to POST.
                 request.Method = "POST";
                 // Create POST data and convert it to a byte array.
@@ -262,7 +273,7 @@ namespace clsWEB
                 // The status is reset after the async start. It would be unsafe if the completion
                 // callback could run before the loop, but it can only run inside DoEvents, so that
                 // cannot happen.
-                wc.DownloadFileAsync(new System.Uri(szURL), szLocalFile);
+                wc.DownloadFileAsync(new System.Uri(MapServerUrl(szURL)), szLocalFile);
                 this.timeCur = DateTime.Now;
                 this.isDonwStatus = 0;
 
