@@ -5,8 +5,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 
 using clsLog;
-using wsFormCtrUtil;
-using clsDB;
 namespace clsElbenor
 {
   public class clsElbenor
@@ -438,9 +436,8 @@ namespace clsElbenor
 
                     if (sFileInc.ToString().IndexOf(szOrigFI, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        // Each matching encryption entry is decrypted. bRet is never set to true
-                        // in this loop, so the method returns false whenever entries exist, even
-                        // when it decrypts some.
+                        // Each matching encryption entry is decrypted, and the release is reported.
+                        bRet = true;
                         Flt_ATE_DecryptFolder(lpSession, lIndex);
                     }
                 }

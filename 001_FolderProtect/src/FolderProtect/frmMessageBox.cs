@@ -1,0 +1,134 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+using Telerik.WinControls.UI;
+
+namespace FolderProtect {
+    /// <summary>
+    /// The program's message box (clsCommon.ShowMyMessageBox / ShowMyMessage): a text, the icon of
+    /// its MessageType, the buttons of a MessageBoxButtons, each closing the box with its
+    /// DialogResult. Enter clicks the first button, Esc the last one. With dwSeconds > 0 the box
+    /// closes by itself after that many seconds as if the last button (OK, Cancel, No or Ignore)
+    /// were clicked, its text counting down the seconds left.
+    /// </summary>
+    public partial class frmMessageBox : RadForm {
+        private clsCommon.main refCommon = new clsCommon.main();
+
+        private RadButton[] buttons;
+        private int dwRemainSeconds;
+        private string szTimeoutButtonText;
+
+        public frmMessageBox(string szMessage, MessageBoxButtons msgButtons, clsCommon.main.MessageType msgType, string szCaption, Image icon, int dwSeconds) {
+            InitializeComponent();
+
+            this.panBottom.BackColor = clsGlobal.clsGlobal.g_PanelColor_BackGround;
+            Text = string.IsNullOrEmpty(szCaption) ? clsLang.clsLang.msg_product_block_webcam : szCaption;
+            lblMessage.Text = szMessage ?? "";
+            picIcon.Image = icon ?? IconOfType(msgType);
+
+            DialogResult[] results = ResultsOfButtons(msgButtons);
+            RadButton[] all = { cmdButton1, cmdButton2, cmdButton3 };
+            buttons = all.Take(results.Length).ToArray();
+            for (int i = 0; i < all.Length; i++) {
+                all[i].Visible = i < results.Length;
+                if (i < results.Length) {
+                    all[i].DialogResult = results[i];
+                    all[i].Text = TextOfResult(results[i]);
+                }
+            }
+            this.AcceptButton = buttons[0];
+            this.CancelButton = buttons[buttons.Length - 1];
+
+            dwRemainSeconds = dwSeconds;
+        }
+
+        private static Image IconOfType(clsCommon.main.MessageType msgType) {
+            switch (msgType) {
+                case clsCommon.main.MessageType.Warning:
+                    return SystemIcons.Warning.ToBitmap();
+                case clsCommon.main.MessageType.Error:
+                    return SystemIcons.Error.ToBitmap();
+                default:
+                    return SystemIcons.Information.ToBitmap();
+            }
+        }
+
+        private static DialogResult[] ResultsOfButtons(MessageBoxButtons msgButtons) {
+            switch (msgButtons) {
+                case MessageBoxButtons.OKCancel:
+                    return new[] { DialogResult.OK, DialogResult.Cancel };
+                case MessageBoxButtons.AbortRetryIgnore:
+                    return new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
+                case MessageBoxButtons.YesNoCancel:
+                    return new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
+                case MessageBoxButtons.YesNo:
+                    return new[] { DialogResult.Yes, DialogResult.No };
+                case MessageBoxButtons.RetryCancel:
+                    return new[] { DialogResult.Retry, DialogResult.Cancel };
+                default:
+                    return new[] { DialogResult.OK };
+            }
+        }
+
+        // Abort, Retry and Ignore (no caller uses them) keep their English names.
+        private static string TextOfResult(DialogResult result) {
+            switch (result) {
+                case DialogResult.OK:
+                    return clsLang.clsLang.msg_ok;
+                case DialogResult.Cancel:
+                    return clsLang.clsLang.msg_cancel;
+                case DialogResult.Yes:
+                    return clsLang.clsLang.msg_yes;
+                case DialogResult.No:
+                    return clsLang.clsLang.msg_no;
+                default:
+                    return result.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Sizes the box to its text (wrapped at 480 pixels, no narrower than its buttons), centres
+        /// the buttons and starts the count-down.
+        /// </summary>
+        private void frmMessageBox_Load(object sender, EventArgs e) {
+            const int iMargin = 24;
+            Size szText = TextRenderer.MeasureText(lblMessage.Text, lblMessage.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak);
+            int iTextHeight = Math.Min(Math.Max(szText.Height, picIcon.Height), Screen.PrimaryScreen.WorkingArea.Height * 2 / 3);
+            lblMessage.Size = new Size(szText.Width + 8, iTextHeight);
+
+            int iButtonsWidth = buttons.Sum(b => b.Width) + 16 * (buttons.Length - 1);
+            int iWidth = Math.Max(Math.Max(lblMessage.Right + iMargin, iButtonsWidth + 2 * iMargin), 320);
+            this.ClientSize = new Size(iWidth, lblMessage.Bottom + iMargin + panBottom.Height);
+            // Centred again at the new size, on the owner or the screen, and kept on the screen.
+            Rectangle rcWork = Screen.FromControl(this).WorkingArea;
+            Rectangle rcCenter = (this.StartPosition == FormStartPosition.CenterParent && this.Owner != null) ? this.Owner.Bounds : rcWork;
+            this.Location = new Point(Math.Max(rcWork.Left, Math.Min(rcWork.Right - this.Width, rcCenter.Left + (rcCenter.Width - this.Width) / 2)),
+                                      Math.Max(rcWork.Top, Math.Min(rcWork.Bottom - this.Height, rcCenter.Top + (rcCenter.Height - this.Height) / 2)));
+
+            refCommon.buttonToCenter(buttons.Length, this, buttons);
+
+            if (dwRemainSeconds > 0) {
+                szTimeoutButtonText = buttons[buttons.Length - 1].Text;
+                ShowRemainSeconds();
+                tmrAutoClose.Enabled = true;
+            }
+        }
+
+        private void ShowRemainSeconds() {
+            buttons[buttons.Length - 1].Text = szTimeoutButtonText + " (" + dwRemainSeconds.ToString() + ")";
+        }
+
+        private void tmrAutoClose_Tick(object sender, EventArgs e) {
+            dwRemainSeconds--;
+            if (dwRemainSeconds > 0) {
+                ShowRemainSeconds();
+                return;
+            }
+            tmrAutoClose.Enabled = false;
+            this.DialogResult = buttons[buttons.Length - 1].DialogResult;
+            this.Close();
+        }
+    }
+}
