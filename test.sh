@@ -12,6 +12,7 @@ if [ -n "$need" ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 dotnet build FolderProtect.sln -nologo -v q -clp:ErrorsOnly
+[ "$1" = "--build-only" ] && exit 0
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 result=$(mktemp)

@@ -36,7 +36,7 @@ namespace clsLang
             msg_introduce, msg_item_block_webcam, msg_item_custom_allow, msg_item_custom_disallow,
             msg_item_predefined, msg_item_predefined_from_server, msg_item_userdefined, msg_licensekey,
             msg_licensekey_forgot, msg_licensekey_information, msg_licensekey_latest, msg_licensekey_not_exist,
-            msg_licensekey_success_send, msg_log_check_duration, msg_log_delete, msg_log_delete_confirm,
+            msg_licensekey_success_send, msg_licensekey_wrong, msg_licensekey_already_used, msg_policy_discard, msg_log_check_duration, msg_log_delete, msg_log_delete_confirm,
             msg_log_delete_info, msg_log_delete_select, msg_log_duration, msg_log_export, msg_log_export_excel,
             msg_log_export_text, msg_log_hide_part, msg_log_search, msg_log_success_export, msg_log_trans_date,
             msg_logon, msg_minutes, msg_movetotray, msg_next, msg_no, msg_not_shown_again, msg_ok,
