@@ -25,7 +25,7 @@ pids="$pids $!"
 trap 'kill $pids 2>/dev/null' EXIT
 cd "$bin"
 if [ -n "$DISPLAY" ]; then
-    MONO_IOMAP=all mono FolderProtect.exe "$@"
+    MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled mono FolderProtect.exe "$@"
 else
-    MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1200x24" mono FolderProtect.exe "$@"
+    MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled xvfb-run -a -s "-screen 0 1600x1200x24" mono FolderProtect.exe "$@"
 fi

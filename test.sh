@@ -17,7 +17,7 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 result=$(mktemp)
 set +e
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" \
+MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" \
     tests/FolderProtect.Tests/bin/Debug/net48/FolderProtect.Tests.dll -parallel none -noshadow -xml "$result"
 code=$?
 set -e

@@ -19,14 +19,21 @@ namespace FolderProtect.Tests
         {
             // clsSQLite opens <folder>\webcam.db3.
             G.g_ProgramDataProdFolder = Directory.CreateDirectory(Path.Combine(root, "prod")).FullName;
+            db = Open();
+        }
+
+        /// <summary>Makes webcam.db3 from the shipped schema in g_ProgramDataProdFolder and opens it as the program does.</summary>
+        internal static clsSQLite.clsSQLite Open()
+        {
             string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "webcam.sql"));
             using (var conn = new SQLiteConnection("Data Source=" + G.g_ProgramDataProdFolder + "\\webcam.db3"))
             {
                 conn.Open();
                 new SQLiteCommand(schema, conn).ExecuteNonQuery();
             }
-            db = new clsSQLite.clsSQLite();
+            var db = new clsSQLite.clsSQLite();
             Assert.True(db.SQL_Connect(false));
+            return db;
         }
 
         public void Dispose()
@@ -38,7 +45,7 @@ namespace FolderProtect.Tests
             Directory.Delete(root, true);
         }
 
-        private static object Query(string sql) => new SQLiteCommand(sql, clsSQLite.clsSQLite.sql_conn).ExecuteScalar();
+        internal static object Query(string sql) => new SQLiteCommand(sql, clsSQLite.clsSQLite.sql_conn).ExecuteScalar();
 
         // What the getters read: status|random key|password|kept on the server (with a password)|product info.
         private string Environ()
