@@ -144,7 +144,7 @@ namespace clsCommon
             {
                 return true;
             }
-            new clsLog.main().WriteLogFile("Fail to save to server " + szURL + " " + (szRetData ?? szErrMsg), clsLog.main.LogType.Error);
+            refLog.WriteLogFile("Fail to save to server " + szURL + " " + (szRetData ?? szErrMsg), clsLog.main.LogType.Error);
             ShowMyMessageBox(parent, szRetData == null ? szErrMsg : clsLang.clsLang.msg_register_internal_error, MessageBoxButtons.OK, MessageType.Error);
             return false;
         }

@@ -86,14 +86,8 @@ namespace clsLang
         {
             if (string.IsNullOrEmpty(szCode) || !File.Exists(LangFile(szCode)))
                 return false;
-            try
-            {
-                WriteOption("Language", szCode);
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
-            {
+            if (!clsCommon.main.WritePrivateProfileString("Option", "Language", szCode, OptionFile))
                 return false;
-            }
             LoadLanguage(szCode);
             return true;
         }
@@ -153,47 +147,11 @@ namespace clsLang
             g_LanguageCode = szCode;
         }
 
-        private static bool IsKey(string szLine, string szKey)
-        {
-            int i = szLine.IndexOf('=');
-            return i > 0 && szLine.Substring(0, i).Trim().Equals(szKey, StringComparison.OrdinalIgnoreCase);
-        }
-
         private static string ReadOption(string szKey)
         {
-            if (!File.Exists(OptionFile))
-                return "";
-            bool bInSection = false;
-            foreach (string szLine in File.ReadAllLines(OptionFile))
-            {
-                string s = szLine.Trim();
-                if (s.StartsWith("["))
-                    bInSection = s.Equals("[Option]", StringComparison.OrdinalIgnoreCase);
-                else if (bInSection && IsKey(s, szKey))
-                    return s.Substring(s.IndexOf('=') + 1).Trim();
-            }
-            return "";
-        }
-
-        // Sets the key in the [Option] section, keeping the rest of the file.
-        private static void WriteOption(string szKey, string szValue)
-        {
-            List<string> lines = File.Exists(OptionFile) ? File.ReadAllLines(OptionFile).ToList() : new List<string>();
-            int iSection = lines.FindIndex(l => l.Trim().Equals("[Option]", StringComparison.OrdinalIgnoreCase));
-            if (iSection < 0)
-            {
-                lines.Add("[Option]");
-                iSection = lines.Count - 1;
-            }
-            int iEnd = iSection + 1;
-            while (iEnd < lines.Count && !lines[iEnd].Trim().StartsWith("["))
-                iEnd++;
-            int iKey = lines.FindIndex(iSection + 1, iEnd - iSection - 1, l => IsKey(l, szKey));
-            if (iKey >= 0)
-                lines[iKey] = szKey + "=" + szValue;
-            else
-                lines.Insert(iEnd, szKey + "=" + szValue);
-            File.WriteAllLines(OptionFile, lines);
+            StringBuilder sbValue = new StringBuilder(64);
+            clsCommon.main.GetPrivateProfileString("Option", szKey, "", sbValue, sbValue.Capacity, OptionFile);
+            return sbValue.ToString();
         }
     }
 }
