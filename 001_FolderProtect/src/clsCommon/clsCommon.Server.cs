@@ -39,7 +39,6 @@ namespace clsCommon
         /// </summary>
         public void UpdatePredefinedListOfWebcam()
         {
-            clsLog.main refLog = new clsLog.main();
             try
             {
                 if (new clsSQLite.clsSQLite().IsConnectionDB(false) == false)
