@@ -18,7 +18,7 @@ if [ ! -f "$data/webcam.db3" ]; then
 fi
 # The ServerUrl setting points the program at the vendor-server stand-in on this machine.
 sed -i "s#<add key=\"ServerUrl\" value=\"[^\"]*\" />#<add key=\"ServerUrl\" value=\"http://127.0.0.1:$port\" />#" "$bin/FolderProtect.exe.config"
-mono stubs/FIntServ/bin/Debug/net48/FIntServ.exe FAcc-Pipe-x64 > /tmp/FIntServ.log 2>&1 &
+MONO_IOMAP=all mono stubs/FIntServ/bin/Debug/net48/FIntServ.exe FAcc-Pipe-x64 > /tmp/FIntServ.log 2>&1 &
 pids=$!
 mono stubs/VendorServer/bin/Debug/net48/VendorServer.exe "$port" > /tmp/VendorServer.log 2>&1 &
 pids="$pids $!"

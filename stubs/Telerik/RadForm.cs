@@ -19,6 +19,20 @@ namespace Telerik.WinControls.UI
         /// <summary>Made on first use, so a form that never touches its title bar keeps its layout.</summary>
         public RadFormElement FormElement { get { return formElement ?? (formElement = new RadFormElement(this)); } }
 
+        private bool loaded;
+
+        /// <summary>
+        /// Load is raised once per form, as Windows Forms does; Mono raises it again each time the
+        /// window's handle is re-created (a change of ShowInTaskbar).
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            if (loaded)
+                return;
+            loaded = true;
+            base.OnLoad(e);
+        }
+
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

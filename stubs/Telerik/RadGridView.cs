@@ -223,15 +223,19 @@ namespace Telerik.WinControls.UI
 
         public int IndexOf(GridViewRowInfo row) { return row == null || row.Row.DataGridView != Grid ? -1 : row.Row.Index; }
 
-        public void Remove(GridViewRowInfo row)
-        {
-            Grid.Rows.Remove(row.Row);
-            owner.OnRowsChanged(NotifyCollectionChangedAction.Remove);
-        }
+        public void Remove(GridViewRowInfo row) { RemoveKeepingSelection(row.Row); }
 
-        public void RemoveAt(int index)
+        public void RemoveAt(int index) { RemoveKeepingSelection(Grid.Rows[index]); }
+
+        /// <summary>
+        /// Telerik's grid leaves the other rows selected when one is removed; the DataGridView, when
+        /// its current row goes, selects the new current row alone, so the selection is put back.
+        /// </summary>
+        private void RemoveKeepingSelection(DataGridViewRow row)
         {
-            Grid.Rows.RemoveAt(index);
+            HashSet<DataGridViewRow> selected = new HashSet<DataGridViewRow>(Grid.SelectedRows.Cast<DataGridViewRow>());
+            Grid.Rows.Remove(row);
+            foreach (DataGridViewRow other in Grid.Rows) other.Selected = selected.Contains(other);
             owner.OnRowsChanged(NotifyCollectionChangedAction.Remove);
         }
 

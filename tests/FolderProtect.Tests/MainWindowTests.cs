@@ -336,15 +336,17 @@ namespace FolderProtect.Tests
         public void LogDeleteRemovesTheSelectedLinesAfterAsking()
         {
             AddHistory();
+            DatabaseTests.Query(@"insert into tb_history (type, process, processpath, transdate) values ('A', 'new.exe', 'C:\Apps\new.exe', datetime('now', 'localtime'))");
             Call("cmdSearch_Click");
             var log = F<RadGridView>("gridViewLog");
-            log.ClearSelection();
-            log.Rows[1].IsSelected = true;
+            string[] shown = Rows("gridViewLog", 4);
+            log.CurrentRow = log.Rows[1];               // Ctrl+click on two rows, the lower one last
+            log.Rows[0].IsSelected = log.Rows[1].IsSelected = true;
             Assert.Equal(new[] { Lang.msg_log_delete_confirm }, Answer(DialogResult.No, () => Call("cmdDelete_Click")));
-            Assert.Equal(3, Table("select * from tb_history").Length);
+            Assert.Equal(4, Table("select * from tb_history").Length);
             Assert.Equal(new[] { Lang.msg_log_delete_confirm }, Answer(DialogResult.Yes, () => Call("cmdDelete_Click")));
-            Assert.Equal(new[] { "cam.exe", "old.exe" }, Table("select process from tb_history order by process"));
-            Assert.Equal(new[] { "cam.exe" }, Rows("gridViewLog", 4));
+            Assert.Equal(new[] { shown[2], "old.exe" }, Table("select process from tb_history order by process = 'old.exe', process"));
+            Assert.Equal(new[] { shown[2] }, Rows("gridViewLog", 4));
         }
 
         [Fact]
@@ -432,8 +434,9 @@ namespace FolderProtect.Tests
                 F<RadTextBox>("txtPasswordConfirm").Text = confirm;
                 return Answer(DialogResult.OK, () => Call("cmdChangePassword_Click")).ToArray();
             }
-            Assert.Equal(new[] { string.Format(Lang.msg_com_error_01, Lang.msg_change_cur_password) }, Change("wrong", "new-pass", "new-pass"));
-            Assert.Equal(new[] { string.Format(Lang.msg_com_error_01, Lang.msg_confirmpassword) }, Change("old-pass", "new-pass", "other"));
+            Assert.Equal(new[] { Lang.msg_password_wrong }, Change("wrong", "new-pass", "new-pass"));
+            Assert.Equal(new[] { Lang.msg_password_input }, Change("old-pass", "", ""));
+            Assert.Equal(new[] { Lang.msg_password_mismatch }, Change("old-pass", "new-pass", "other"));
             Assert.Equal("old-pass", G.g_Password);
             Assert.Empty(Change("old-pass", "new-pass", "new-pass"));
             Assert.Equal("new-pass", G.g_Password);
@@ -449,6 +452,28 @@ namespace FolderProtect.Tests
                 Assert.Equal(new[] { Lang.msg_input_email_correctly }, Answer(DialogResult.OK, () => Call("cmdUpdateEMail_Click")));
             }
             Assert.Equal("me@example.com", G.g_EMail);
+        }
+
+        [Fact]
+        public void RegistrationRetryCountsItsTriesWhileTheServerIsAway()
+        {
+            string url = System.Configuration.ConfigurationManager.AppSettings["ServerUrl"];
+            bool bChecked = G.g_IsCheckedRegister;
+            VendorServer.SetServerUrl("http://127.0.0.1:1");    // nobody answers
+            G.g_IsCheckedRegister = false;
+            try
+            {
+                Call("tmrCheckRegisterUntilSuccess_Tick");
+                Call("tmrCheckRegisterUntilSuccess_Tick");
+            }
+            finally
+            {
+                VendorServer.SetServerUrl(url);
+                G.g_IsCheckedRegister = bChecked;
+            }
+            string log = string.Concat(Directory.GetFiles(G.g_LogFolder).Select(File.ReadAllText));
+            Assert.Contains("try=1 :: Error_NetWork", log);
+            Assert.Contains("try=2 :: Error_NetWork", log);
         }
 
         [Fact]

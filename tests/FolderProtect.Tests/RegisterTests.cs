@@ -231,7 +231,7 @@ namespace FolderProtect.Tests
 
         // clsWEB's first use of System.Web has Mono read the settings through System.Web, which
         // keeps one appSettings collection: the setting is changed in that one.
-        private static void SetServerUrl(string url)
+        internal static void SetServerUrl(string url)
         {
             HttpUtility.UrlPathEncode("");
             NameValueCollection settings = ConfigurationManager.AppSettings;

@@ -109,6 +109,9 @@ namespace FolderProtect.Tests
             Assert.True(reg.SetMultiSZ(false, LocalMachine, Key, "List", "ONE"));
             Assert.True(reg.MyRegistryGetValue(LocalMachine, Key, "List", ref value, MultiSz));
             Assert.Equal("two", value);
+            Assert.True(reg.MyRegistrySetValue(LocalMachine, Key, "List", new[] { "One", "two" }, MultiSz));
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Key))
+                Assert.Equal(new[] { "One", "two" }, key.GetValue("List"));
 
             // The service's own verdict is the answer.
             Assert.False(reg.MyRegistrySetValue(LocalMachine, Key, "Count", "many", RegistryValueKind.DWord));
@@ -125,12 +128,17 @@ namespace FolderProtect.Tests
     public sealed class ServicePipe : IDisposable
     {
         public readonly string Name = "FolderProtectTest-" + Guid.NewGuid().ToString("N");
+        // The file the service appends its delayed moves to.
+        public string Pending => Path.Combine(Path.GetTempPath(), Name + ".pending");
         private readonly Process service;
 
         public ServicePipe()
         {
             string exe = Path.Combine(Path.GetDirectoryName(typeof(ServicePipe).Assembly.Location), "../../../../../stubs/FIntServ/bin/Debug/net48/FIntServ.exe");
-            service = Process.Start(new ProcessStartInfo("mono", "\"" + Path.GetFullPath(exe) + "\" " + Name) { UseShellExecute = false, RedirectStandardOutput = true });
+            var start = new ProcessStartInfo("mono", "\"" + Path.GetFullPath(exe) + "\" " + Name) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";          // as run.sh starts it
+            start.EnvironmentVariables["FINTSERV_PENDING"] = Pending;
+            service = Process.Start(start);
             service.OutputDataReceived += (s, e) => { };
             service.BeginOutputReadLine();
             var pipe = new clsPIPE.Main();
@@ -154,6 +162,7 @@ namespace FolderProtect.Tests
             service.Dispose();
             // A killed server leaves its socket (Mono's pipes on Unix) behind.
             File.Delete(Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + Name));
+            File.Delete(Pending);
         }
     }
 }

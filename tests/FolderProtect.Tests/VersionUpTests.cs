@@ -13,17 +13,20 @@ using VersionUp = clsVersionUp.clsVersionUp;
 namespace FolderProtect.Tests
 {
     // Updates from the vendor-server stand-in's update folder into a program-data folder of the test's own.
-    public class VersionUpTests : IClassFixture<VendorServer>, IDisposable
+    public class VersionUpTests : IClassFixture<VendorServer>, IClassFixture<ServicePipe>, IDisposable
     {
         private readonly VendorServer server;
+        private readonly ServicePipe service;
+        private readonly string pipe = clsCommon.main.G_PipeName;
         private readonly GlobalState state = new GlobalState();
         private readonly string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         private readonly string savedMoves = Environment.GetEnvironmentVariable("WINAPI_PENDING_MOVES");
         private readonly string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FolderProtect.exe");
 
-        public VersionUpTests(VendorServer server)
+        public VersionUpTests(VendorServer server, ServicePipe service)
         {
             this.server = server;
+            this.service = service;
             G.g_ProgramDataFolder = Directory.CreateDirectory(Path.Combine(root, "programdata")).FullName;
             G.g_ProgramDataProdFolder = root;
             G.g_DownloadFolder = Directory.CreateDirectory(Path.Combine(root, "download")).FullName;
@@ -39,6 +42,7 @@ namespace FolderProtect.Tests
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\" + G.g_RegistryKey, false);
             try { Registry.LocalMachine.DeleteSubKey(@"SOFTWARE\FolderProtectTest", false); } catch (InvalidOperationException) { }
             Environment.SetEnvironmentVariable("WINAPI_PENDING_MOVES", savedMoves);
+            clsCommon.main.G_PipeName = pipe;
             state.Dispose();
             Directory.Delete(root, true);
             if (Directory.Exists(server.UpdateFolder))
@@ -72,6 +76,17 @@ namespace FolderProtect.Tests
                 Assert.Equal("1", key.GetValue("DisplayVersionUpPage"));
             DesktopAlertPopup alert = Application.OpenForms.OfType<DesktopAlertPopup>().Single();   // the user is told
             Assert.Contains(clsLang.clsLang.msg_versionup_content, alert.Controls.Cast<Control>().Select(c => c.Text));
+        }
+
+        [Fact]
+        public void WithoutElevationTheServiceRegistersTheMove()
+        {
+            Publish("Tool.exe", "99.0.0.0");
+            G.g_IsAdmin = false;
+            clsCommon.main.G_PipeName = service.Name;
+            Assert.True(new VersionUp().CheckVersionUp());
+            Assert.Equal(new[] { G.g_DownloadFolder + "\\Tool.exe\t" + G.g_ProgramDataFolder + "\\Tool.exe\t13" }, File.ReadAllLines(service.Pending));
+            Assert.False(File.Exists(Path.Combine(root, "moves.txt")));
         }
 
         [Fact]

@@ -616,10 +616,6 @@ namespace FolderProtect
 
 		private void frmBlockWebCamMain_Load(object sender, EventArgs e)
 		{
-			// Mono raises Load again each time the window is re-created (RestoreWindow changes
-			// ShowInTaskbar); the start-up steps below run once.
-			if (bFormLoaded == true)
-				return;
 			// start pipe server for gridview drag and drop
 			refPipeServer.PipeServerStart();
 

@@ -251,10 +251,15 @@ namespace FolderProtect
             }
         }
 
+        /// <summary>
+        /// One clsRegister for every tick of tmrCheckRegisterUntilSuccess, so that its try count goes up.
+        /// </summary>
+        private readonly clsRegister.clsRegister refRetryRegister = new clsRegister.clsRegister();
+
         private void tmrCheckRegisterUntilSuccess_Tick(object sender, EventArgs e)
         {
             dwRetryCount++;
-            new clsRegister.clsRegister().RetryCheckedRegisterUntilSuccess();
+            refRetryRegister.RetryCheckedRegisterUntilSuccess();
             if (clsGlobal.clsGlobal.g_IsCheckedRegister)
             {
                 tmrCheckRegisterUntilSuccess.Enabled = false;

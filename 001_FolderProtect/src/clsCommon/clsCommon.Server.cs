@@ -110,12 +110,12 @@ namespace clsCommon
         public bool SavePasswordToServer(Form parent, string szCurPassword, string szNewPassword, string szConfirmPassword, bool bIsSaveToServer)
         {
             string szWrong = "";
-            if (szCurPassword != clsGlobal.clsGlobal.g_Password) szWrong = clsLang.clsLang.msg_change_cur_password;
-            else if (szNewPassword.Length == 0) szWrong = clsLang.clsLang.msg_change_chg_password;
-            else if (szNewPassword != szConfirmPassword) szWrong = clsLang.clsLang.msg_confirmpassword;
+            if (szCurPassword != clsGlobal.clsGlobal.g_Password) szWrong = clsLang.clsLang.msg_password_wrong;
+            else if (szNewPassword.Length == 0) szWrong = clsLang.clsLang.msg_password_input;
+            else if (szNewPassword != szConfirmPassword) szWrong = clsLang.clsLang.msg_password_mismatch;
             if (szWrong.Length != 0)
             {
-                ShowMyMessageBox(parent, String.Format(clsLang.clsLang.msg_com_error_01, szWrong), MessageBoxButtons.OK, MessageType.Warning);
+                ShowMyMessageBox(parent, szWrong, MessageBoxButtons.OK, MessageType.Warning);
                 return false;
             }
             if (bIsSaveToServer == true)

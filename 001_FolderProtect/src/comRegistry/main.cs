@@ -93,10 +93,10 @@ namespace comRegistry
                     {
                         clsPIPE.Main pipeMain = new clsPIPE.Main();
                         // Command layout: tag, hive as its numeric enum value, key, name, value
-                        // and kind, all separated by tabs. szValue.ToString() turns an array into
-                        // its type name rather than its contents, and any tab inside a field
+                        // and kind, all separated by tabs. A multi-string goes as its entries
+                        // separated by NUL, as REG_MULTI_SZ keeps them; any tab inside a field
                         // shifts the columns the helper reads.
-                        string inBuffer = "[RegistrySetValue]\t" + Convert.ToDecimal(regHive).ToString() + "\t" + szKey + "\t" + szName + "\t" + szValue.ToString() + "\t" + Convert.ToDecimal(regKind).ToString();
+                        string inBuffer = "[RegistrySetValue]\t" + Convert.ToDecimal(regHive).ToString() + "\t" + szKey + "\t" + szName + "\t" + (szValue is string[] ? string.Join("\0", (string[])szValue) : szValue.ToString()) + "\t" + Convert.ToDecimal(regKind).ToString();
                         string outBuffer = "";
                         List<string> out_parm = new List<string>();
                         // 1000 is passed to SendMessageToPipe as its timeout argument. A true
