@@ -13,6 +13,7 @@
  * to, one "source<TAB>target<TAB>flags" line each (default /tmp/winapi-pending-moves.txt).
  */
 #define _GNU_SOURCE
+#include <ctype.h>
 #include <dlfcn.h>
 #include <errno.h>
 #include <fcntl.h>
@@ -22,6 +23,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <sys/stat.h>
 #include <sys/statfs.h>
 #include <time.h>
@@ -91,6 +93,29 @@ static int a2w(const char *s, uint16_t *out, size_t cap)
     return (int)n;
 }
 
+/* UTF-8 text of n bytes to UTF-16 into out: at most cap - 1 units and a terminator; the units written. */
+static uint32_t u2w(const char *s, size_t n, uint16_t *out, uint32_t cap)
+{
+    uint32_t k = 0;
+    for (size_t i = 0; i < n && k + 1 < cap;) {
+        unsigned char c = (unsigned char)s[i];
+        int len = c < 0xC0 ? 1 : c < 0xE0 ? 2 : c < 0xF0 ? 3 : 4;
+        uint32_t u = len == 1 ? c : c & (0x3Fu >> (len - 1));
+        for (int j = 1; j < len && i + j < n; j++)
+            u = u << 6 | ((unsigned char)s[i + j] & 0x3F);
+        i += len;
+        if (u < 0x10000)
+            out[k++] = (uint16_t)u;
+        else if (k + 2 < cap) {
+            out[k++] = (uint16_t)(0xD800 + ((u - 0x10000) >> 10));
+            out[k++] = (uint16_t)(0xDC00 + ((u - 0x10000) & 0x3FF));
+        } else
+            break;
+    }
+    out[k] = 0;
+    return k;
+}
+
 static int win_error(int e)
 {
     switch (e) {
@@ -117,7 +142,8 @@ static BOOL fail(int code)
     return 0;
 }
 
-/* ---- kernel32: CopyFileExW, MoveFileExW, GetVolumeNameForVolumeMountPointW ------------- */
+/* ---- kernel32: CopyFileExW, MoveFileExW, GetVolumeNameForVolumeMountPointW, GetDriveTypeW,
+ * QueryDosDeviceW ------------------------------------------------------------------------ */
 
 typedef uint32_t (*CopyProgressRoutine)(int64_t total, int64_t transferred, int64_t streamSize,
                                         int64_t streamTransferred, uint32_t stream, uint32_t reason,
@@ -324,6 +350,199 @@ EXPORT BOOL GetVolumeNameForVolumeMountPointW(const uint16_t *mountPoint, uint16
     if (a2w(name, volumeName, length) < 0)
         return fail(ERROR_FILENAME_EXCED_RANGE);
     return 1;
+}
+
+/* The kind of drive whose root is given, from the file system mounted there. */
+EXPORT uint32_t GetDriveTypeW(const uint16_t *rootPathName)
+{
+    char *path = w2u(rootPathName, 1);
+    struct statfs sf;
+    int found = path && statfs(path, &sf) == 0;
+    free(path);
+    if (!found)
+        return 1; /* DRIVE_NO_ROOT_DIR */
+    switch ((uint32_t)sf.f_type) {
+    case 0x6969: case 0x517B: case 0xFF534D42u: case 0xFE534D42u: case 0x564C: case 0x01021997:
+    case 0x5346414F:
+        return 4; /* DRIVE_REMOTE: NFS, SMB, CIFS, SMB2, NCP, 9P, AFS */
+    case 0x9660: case 0x15013346:
+        return 5; /* DRIVE_CDROM: ISO 9660, UDF */
+    case 0x01021994: case 0x858458F6u:
+        return 6; /* DRIVE_RAMDISK: tmpfs, ramfs */
+    default:
+        return 3; /* DRIVE_FIXED */
+    }
+}
+
+/* Linux has no DOS device names (drive letters, SUBST drives): none is known. */
+EXPORT uint32_t QueryDosDeviceW(const uint16_t *deviceName, uint16_t *targetPath, uint32_t max)
+{
+    (void)deviceName;
+    (void)targetPath;
+    (void)max;
+    errno = ERROR_FILE_NOT_FOUND;
+    return 0;
+}
+
+/* ---- kernel32: GetPrivateProfileStringW, WritePrivateProfileStringW --------------------- */
+
+/* An INI file as Windows keeps one: "[section]" lines, each followed by its "key=value" lines,
+ * names matching in any case. Read and written here as UTF-8, new lines ending in CRLF. */
+static char *read_all(const char *path, size_t *len)
+{
+    *len = 0;
+    FILE *f = fopen(path, "rb");
+    if (!f)
+        return NULL;
+    char *buf = NULL;
+    long size = fseek(f, 0, SEEK_END) == 0 ? ftell(f) : -1;
+    if (size >= 0 && fseek(f, 0, SEEK_SET) == 0 && (buf = malloc((size_t)size + 1)) != NULL)
+        *len = fread(buf, 1, (size_t)size, f);
+    fclose(f);
+    return buf;
+}
+
+static void trim(const char **b, const char **e)
+{
+    while (*b < *e && isspace((unsigned char)**b))
+        (*b)++;
+    while (*e > *b && isspace((unsigned char)(*e)[-1]))
+        (*e)--;
+}
+
+static int same_name(const char *b, const char *e, const char *name)
+{
+    size_t n = strlen(name);
+    return (size_t)(e - b) == n && strncasecmp(b, name, n) == 0;
+}
+
+/* Offsets in an INI text: the section's header line (-1 when missing), the start of the next
+ * header (or the end), the key's line (-1 when missing) and the start of the line after it, and
+ * the end of the section's last non-blank line, where a new key goes. */
+struct ini_at { long sec, sec_end, key, key_end, last; };
+
+static struct ini_at ini_find(const char *buf, size_t len, const char *section, const char *key)
+{
+    struct ini_at at = { -1, (long)len, -1, -1, -1 };
+    for (size_t pos = 0; pos < len;) {
+        const char *b = buf + pos, *nl = memchr(b, '\n', len - pos);
+        size_t next = nl ? (size_t)(nl - buf) + 1 : len;
+        const char *e = buf + next, *eq;
+        trim(&b, &e);
+        if (b < e && *b == '[') {
+            if (at.sec >= 0) {
+                at.sec_end = (long)pos;
+                break;
+            }
+            const char *close = memchr(b, ']', (size_t)(e - b));
+            if (close && same_name(b + 1, close, section)) {
+                at.sec = (long)pos;
+                at.last = (long)next;
+            }
+        } else if (at.sec >= 0 && b < e) {
+            at.last = (long)next;
+            if (key && at.key < 0 && *b != ';' && (eq = memchr(b, '=', (size_t)(e - b))) != NULL) {
+                const char *kb = b, *ke = eq;
+                trim(&kb, &ke);
+                if (same_name(kb, ke, key)) {
+                    at.key = (long)pos;
+                    at.key_end = (long)next;
+                }
+            }
+        }
+        pos = next;
+    }
+    return at;
+}
+
+/* The key's value (its outer blanks and one pair of quotes dropped), else lpDefault, cut to
+ * nSize - 1 characters; the characters copied. */
+EXPORT uint32_t GetPrivateProfileStringW(const uint16_t *appName, const uint16_t *keyName, const uint16_t *lpDefault,
+                                         uint16_t *returnedString, uint32_t nSize, const uint16_t *fileName)
+{
+    if (!returnedString || !nSize)
+        return 0;
+    char *section = w2u(appName, 0), *key = w2u(keyName, 0), *path = w2u(fileName, 1);
+    size_t len = 0;
+    char *buf = section && key && path ? read_all(path, &len) : NULL;
+    long at = buf ? ini_find(buf, len, section, key).key : -1;
+    uint32_t n = 0;
+    if (at >= 0) {
+        const char *b = (const char *)memchr(buf + at, '=', len - (size_t)at) + 1, *e = memchr(b, '\n', len - (size_t)(b - buf));
+        e = e ? e : buf + len;
+        trim(&b, &e);
+        if (e - b >= 2 && (*b == '"' || *b == '\'') && e[-1] == *b) {
+            b++;
+            e--;
+        }
+        n = u2w(b, (size_t)(e - b), returnedString, nSize);
+    } else {
+        while (lpDefault && lpDefault[n] && n + 1 < nSize) {
+            returnedString[n] = lpDefault[n];
+            n++;
+        }
+        returnedString[n] = 0;
+    }
+    free(section);
+    free(key);
+    free(path);
+    free(buf);
+    return n;
+}
+
+/* Sets the key (a null lpString deletes it, a null lpKeyName the whole section), adding the
+ * section or the file as needed and keeping the rest of the file as it is. */
+EXPORT BOOL WritePrivateProfileStringW(const uint16_t *appName, const uint16_t *keyName, const uint16_t *lpString,
+                                       const uint16_t *fileName)
+{
+    if (!appName || !fileName)
+        return fail(ERROR_INVALID_PARAMETER);
+    char *section = w2u(appName, 0), *key = w2u(keyName, 0), *value = w2u(lpString, 0), *path = w2u(fileName, 1);
+    size_t len;
+    char *buf = read_all(path, &len), *line = NULL;
+    buf = buf ? buf : calloc(1, 1);
+    struct ini_at at = ini_find(buf, len, section, key);
+    /* The file becomes buf[0, cut) + line + buf[rest, len). */
+    size_t cut = len, rest = len;
+    int made = 0;
+    if (!key) {
+        if (at.sec >= 0)
+            cut = (size_t)at.sec, rest = (size_t)at.sec_end;
+    } else if (!value) {
+        if (at.key >= 0)
+            cut = (size_t)at.key, rest = (size_t)at.key_end;
+    } else if (at.key >= 0) {
+        cut = (size_t)at.key, rest = (size_t)at.key_end;
+        made = asprintf(&line, "%s=%s\r\n", key, value);
+    } else if (at.sec >= 0) {
+        cut = rest = (size_t)at.last;
+        made = asprintf(&line, "%s%s=%s\r\n", buf[cut - 1] != '\n' ? "\r\n" : "", key, value);
+    } else
+        made = asprintf(&line, "%s[%s]\r\n%s=%s\r\n", len && buf[len - 1] != '\n' ? "\r\n" : "", section, key, value);
+    int rc = made < 0 ? ERROR_NOT_ENOUGH_MEMORY : 0;
+    line = made < 0 ? NULL : line;
+    if (!rc && (line || cut != rest)) {
+        pthread_mutex_lock(&g_lock);
+        FILE *f = fopen(path, "wb");
+        if (!f)
+            rc = errno == ENOENT ? ERROR_PATH_NOT_FOUND : win_error(errno);
+        else {
+            fwrite(buf, 1, cut, f);
+            if (line)
+                fputs(line, f);
+            fwrite(buf + rest, 1, len - rest, f);
+            if (fclose(f) != 0)
+                rc = win_error(errno);
+        }
+        pthread_mutex_unlock(&g_lock);
+    }
+    free(section);
+    free(key);
+    free(value);
+    free(path);
+    free(buf);
+    free(line);
+    return rc ? fail(rc) : 1;
 }
 
 /* ---- user32: RegisterHotKey, UnregisterHotKey, GetLastInputInfo ------------------------- */

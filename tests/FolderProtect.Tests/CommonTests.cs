@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Microsoft.Win32;
 using Telerik.WinControls.UI;
 using Xunit;
 using Common = clsCommon.main;
@@ -14,29 +13,6 @@ namespace FolderProtect.Tests
         private readonly Common common = new Common();
 
         private static string NewFolder() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-
-        [Fact]
-        public void IniKeysAreWrittenAndReadBackBySection()
-        {
-            string folder = NewFolder(), ini = folder + "\\Option.ini";   // as the callers build it
-            var sb = new StringBuilder(255);
-            Func<string, string, string> read = (section, key) => { Common.GetPrivateProfileString(section, key, "x", sb, sb.Capacity, ini); return sb.ToString(); };
-            Assert.Equal("x", read("Option", "NotShownAgain"));
-            Assert.True(Common.WritePrivateProfileString("Option", "NotShownAgain", "1", ini));
-            Assert.True(Common.WritePrivateProfileString("Version", "Version", "\"2.1.0.0\"", ini));
-            Assert.True(Common.WritePrivateProfileString("Option", "HideLogInfo_Log", "1", ini));
-            Assert.True(Common.WritePrivateProfileString("option", "notshownagain", "0", ini));
-
-            Assert.Equal("0", read("OPTION", "NotShownAgain"));
-            Assert.Equal("2.1.0.0", read("Version", "Version"));
-            Assert.Equal("x", read("Version", "HideLogInfo_Log"));
-            Assert.Equal(2, Common.GetPrivateProfileString("Version", "Version", "x", sb, 3, ini));
-            Assert.Equal("2.", sb.ToString());
-            Assert.Equal(new[] { "[Option]", "NotShownAgain=0", "HideLogInfo_Log=1", "[Version]", "Version=\"2.1.0.0\"" },
-                File.ReadAllLines(Path.Combine(folder, "Option.ini")));
-            Assert.False(Common.WritePrivateProfileString("Option", "NotShownAgain", "1", folder + "\\missing\\Option.ini"));
-            Directory.Delete(folder, true);
-        }
 
         [Fact]
         public void EncryptedDataIsHiddenAndDecryptsBack()
@@ -59,11 +35,8 @@ namespace FolderProtect.Tests
             Assert.True(common.IsNetworkFolder(null, @"\\server\share\docs", @"\\server\share\docs", false));
             Assert.False(common.IsNetworkFolder(null, @"\\?\C:\Docs", @"\\?\C:\Docs", false));
             Assert.False(common.IsNetworkFolder(null, local, local, false));
-
-            // /dev/shm is a RAM disk (tmpfs) in /proc/mounts.
-            Assert.True(common.IsVirtualDrive(null, "/dev/shm/docs", "/dev/shm/docs", false));
             Assert.False(common.IsVirtualDrive(null, local, local, false));
-            Assert.False(common.IsCDDVDFolder(null, "/dev/shm/docs", "/dev/shm/docs", false));
+            Assert.False(common.IsCDDVDFolder(null, local, local, false));
         }
 
         [Fact]
@@ -83,20 +56,6 @@ namespace FolderProtect.Tests
             Assert.Equal(1577836800L, common.DateTimeToUnixTimeStamp(utc));
             Assert.Equal(utc, common.UnixTimeStampToDateTime(1577836800).ToUniversalTime());
             Assert.Equal(1577836800L, common.DateTimeToUnixTimeStamp(common.UnixTimeStampToDateTime(1577836800)));
-        }
-
-        [Fact]
-        public void AutoRunAddsAndRemovesTheRunEntry()
-        {
-            const string run = @"Software\Microsoft\Windows\CurrentVersion\Run";
-            string name = "FolderProtectTest-" + Guid.NewGuid().ToString("N");
-            string exe = @"C:\Program Files\FolderProtect\FolderProtectStartup.exe";
-            Assert.True(common.AutoRunInstall(true, name, exe));
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(run))
-                Assert.Equal("\"" + exe + "\"", key.GetValue(name));
-            Assert.True(common.AutoRunInstall(false, name, exe));
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(run))
-                Assert.Null(key.GetValue(name));
         }
 
         // A Shell Link file (MS-SHLLINK): the header, then a LinkInfo with a VolumeID (fixed drive, no

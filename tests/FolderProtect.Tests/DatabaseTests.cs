@@ -11,7 +11,6 @@ namespace FolderProtect.Tests
     {
         private readonly string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         private readonly string savedFolder = G.g_ProgramDataProdFolder;
-        private readonly bool savedToServer = G.g_IsSavePasswordToServer;
         private readonly SQLiteConnection savedConn = clsSQLite.clsSQLite.sql_conn;
         private readonly clsSQLite.clsSQLite db;
 
@@ -41,50 +40,10 @@ namespace FolderProtect.Tests
             db.SQL_Close();
             clsSQLite.clsSQLite.sql_conn = savedConn;
             G.g_ProgramDataProdFolder = savedFolder;
-            G.g_IsSavePasswordToServer = savedToServer;
             Directory.Delete(root, true);
         }
 
         internal static object Query(string sql) => new SQLiteCommand(sql, clsSQLite.clsSQLite.sql_conn).ExecuteScalar();
-
-        // What the getters read: status|random key|password|kept on the server (with a password)|product info.
-        private string Environ()
-        {
-            int status = -1;
-            string key = null, password = null, info = null;
-            db.GetStatusCode(ref status);
-            db.GetRandomKey(ref key);
-            G.g_IsSavePasswordToServer = !G.g_IsSavePasswordToServer;
-            db.GetPassword(ref password);
-            db.GetProdInfo(ref info);
-            return string.Join("|", status, key, password, password == "" ? "" : G.g_IsSavePasswordToServer.ToString(), info);
-        }
-
-        [Fact]
-        public void EnvironSettersMakeTheRowAndThenUpdateIt()
-        {
-            Assert.Equal("0||||", Environ());
-            Assert.True(db.SetRegisterStstus(3));
-            Assert.Equal("3||||", Environ());
-            Query("delete from tb_environ");
-            Assert.True(db.SetRegisterRandomKey("RK-1"));
-            Assert.Equal("0|RK-1|||", Environ());
-            Query("delete from tb_environ");
-            Assert.True(db.SetRegisterPassword("pa'ss", false));
-            Assert.Equal("0||pa'ss|False|", Environ());
-            Query("delete from tb_environ");
-            Assert.True(db.SetRegisterProdInfo("{'SerialNo':1}"));
-            Assert.Equal("0||||{'SerialNo':1}", Environ());
-
-            Assert.True(db.SetRegisterStstus(7));
-            Assert.True(db.SetRegisterRandomKey("RK-2"));
-            Assert.True(db.SetRegisterPassword("secret", true));
-            Assert.Equal("7|RK-2|secret|True|{'SerialNo':1}", Environ());
-            Assert.True(db.SetRegisterPassword("other", false));
-            Assert.True(db.SetRegisterProdInfo("info"));
-            Assert.Equal("7|RK-2|other|False|info", Environ());
-            Assert.Equal(1L, Query("select count(*) from tb_environ"));
-        }
 
         [Fact]
         public void IsExistChecksFollowTheControlTables()

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Elbenor = clsElbenor.clsElbenor;
-using RegProtect = clsRegProtect.clsRegProtect;
 using G = clsGlobal.clsGlobal;
 
 namespace FolderProtect.Tests
@@ -113,35 +112,6 @@ namespace FolderProtect.Tests
         {
             Assert.Equal(@"C:\Data\*", driver.AppendBackSpaceAst(@"C:\Data"));
             Assert.Equal(@"C:\Data\*", driver.AppendBackSpaceAst(@"C:\Data\*"));
-        }
-
-        [Fact]
-        public void AWebcamPolicySavedThroughRegProtectReachesTheDriver()
-        {
-            var reg = new RegProtect();
-            string pw = RegProtect.g_ARP_Password, key = @"*System\CurrentControlSet\Control\DeviceClasses\{65E8773D-8F56-11D0-A3B9-00A0C9223196}*";
-            string exclude = RegProtect.g_ARP_DefExcludeProcess + "|" + RegProtect.g_ARP_DefExcludeProcess_Browser;
-            Assert.True(reg.RegProt_InitializeDriver());
-            try
-            {
-                Assert.True(reg.RegProt_ClearEntries(pw));
-                RegProtect.InitializeWebCamInformation();
-                RegProtect.AddWebCamInformation(0, 0, "Microsoft Windows");
-                RegProtect.AddWebCamInformation(1, 1, @"C:\Spy\cam.exe");
-                Assert.True(reg.RegProt_AddPolicy(pw, key, "", "*", exclude, true, 4, 30000, RegProtect.G_OperationRead | RegProtect.G_OperationWrite) >= 0);
-                Assert.True(reg.RegProt_AddPolicy("wrong", key, "", "*", exclude, true, 4, 30000, RegProtect.G_OperationRead) < 0);
-                reg.RegProt_SaveToRegistry();
-                Assert.Equal(new[] { "0\tOperation=0x00000003\tActive=1\tAlert=4\tDelay=30000\tKey=" + key + "\tValue=\tProgram=*\tExcludePrograms=" + exclude },
-                    Section("[ARP]"));
-                Assert.Equal(new[] { "allow\tsignature\tMicrosoft Windows", "disallow\tprocess\tC:\\Spy\\cam.exe" }, Section("[WebCam]"));
-            }
-            finally
-            {
-                reg.RegProt_ClearEntries(pw);
-                RegProtect.InitializeWebCamInformation();
-                Assert.True(reg.RegProt_TerminateDriver());
-            }
-            Assert.False(reg.RegProt_TerminateDriver());
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -9,7 +8,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 namespace ExportToExcel
 {
     /// <summary>
-    /// Writes a DataSet to an .xlsx file: a sheet per table named after it, a header row of column names, then the rows.
+    /// Writes a DataSet to an .xlsx file: a sheet per table named after it, a header row of column names, then the rows as text.
     /// </summary>
     public class CreateExcelFile
     {
@@ -34,20 +33,11 @@ namespace ExportToExcel
                     foreach (DataRow row in table.Rows)
                         sheetData.AppendChild(MakeRow(rowIndex++, row.ItemArray));
 
-                    string name = SheetName(table.TableName, sheetId);
-                    sheets.AppendChild(new Sheet { Id = workbookPart.GetIdOfPart(worksheetPart), SheetId = sheetId++, Name = name });
+                    sheets.AppendChild(new Sheet { Id = workbookPart.GetIdOfPart(worksheetPart), SheetId = sheetId++, Name = table.TableName });
                 }
                 workbookPart.Workbook.Save();
             }
             return true;
-        }
-
-        // Excel allows 31 characters and none of : \ / ? * [ ]
-        private static string SheetName(string name, uint sheetId)
-        {
-            string clean = new string((name ?? "").Where(ch => ":\\/?*[]".IndexOf(ch) < 0).ToArray());
-            if (clean.Length > 31) clean = clean.Substring(0, 31);
-            return clean.Length > 0 ? clean : "Sheet" + sheetId;
         }
 
         private static Row MakeRow(uint rowIndex, object[] values)
@@ -55,21 +45,9 @@ namespace ExportToExcel
             Row row = new Row { RowIndex = rowIndex };
             for (int i = 0; i < values.Length; i++)
             {
-                string reference = ColumnName(i) + rowIndex;
-                object value = values[i];
-                Cell cell;
-                if (value is sbyte || value is byte || value is short || value is ushort || value is int || value is uint
-                    || value is long || value is ulong || value is float || value is double || value is decimal)
-                {
-                    cell = new Cell(new CellValue(Convert.ToString(value, CultureInfo.InvariantCulture))) { DataType = CellValues.Number };
-                }
-                else
-                {
-                    string text = value == null || value == DBNull.Value ? "" : value.ToString();
-                    cell = new Cell(new InlineString(new Text(text) { Space = SpaceProcessingModeValues.Preserve })) { DataType = CellValues.InlineString };
-                }
-                cell.CellReference = reference;
-                row.AppendChild(cell);
+                string text = values[i] == null || values[i] == DBNull.Value ? "" : values[i].ToString();
+                row.AppendChild(new Cell(new InlineString(new Text(text) { Space = SpaceProcessingModeValues.Preserve }))
+                    { DataType = CellValues.InlineString, CellReference = ColumnName(i) + rowIndex });
             }
             return row;
         }

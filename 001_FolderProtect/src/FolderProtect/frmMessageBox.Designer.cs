@@ -9,7 +9,6 @@ namespace FolderProtect
         private System.Windows.Forms.Panel panBottom;
         private Telerik.WinControls.UI.RadButton cmdButton1;
         private Telerik.WinControls.UI.RadButton cmdButton2;
-        private Telerik.WinControls.UI.RadButton cmdButton3;
         private System.Windows.Forms.Timer tmrAutoClose;
 
         protected override void Dispose(bool disposing)
@@ -30,14 +29,12 @@ namespace FolderProtect
             this.panBottom = new System.Windows.Forms.Panel();
             this.cmdButton1 = new Telerik.WinControls.UI.RadButton();
             this.cmdButton2 = new Telerik.WinControls.UI.RadButton();
-            this.cmdButton3 = new Telerik.WinControls.UI.RadButton();
             this.tmrAutoClose = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblMessage)).BeginInit();
             this.panBottom.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cmdButton1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmdButton2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cmdButton3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
@@ -69,7 +66,6 @@ namespace FolderProtect
             // 
             this.panBottom.Controls.Add(this.cmdButton1);
             this.panBottom.Controls.Add(this.cmdButton2);
-            this.panBottom.Controls.Add(this.cmdButton3);
             this.panBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panBottom.Location = new System.Drawing.Point(0, 80);
             this.panBottom.Name = "panBottom";
@@ -104,20 +100,6 @@ namespace FolderProtect
             this.cmdButton2.Text = "Cancel";
             this.cmdButton2.ThemeName = "TelerikMetro";
             // 
-            // cmdButton3
-            // 
-            this.cmdButton3.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.cmdButton3.Location = new System.Drawing.Point(336, 8);
-            this.cmdButton3.Name = "cmdButton3";
-            // 
-            // 
-            // 
-            this.cmdButton3.RootElement.ApplyShapeToControl = true;
-            this.cmdButton3.Size = new System.Drawing.Size(120, 32);
-            this.cmdButton3.TabIndex = 5;
-            this.cmdButton3.Text = "Ignore";
-            this.cmdButton3.ThemeName = "TelerikMetro";
-            // 
             // tmrAutoClose
             // 
             this.tmrAutoClose.Interval = 1000;
@@ -151,7 +133,6 @@ namespace FolderProtect
             this.panBottom.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.cmdButton1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmdButton2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cmdButton3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
 

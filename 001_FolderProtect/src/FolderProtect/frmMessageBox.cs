@@ -8,10 +8,10 @@ using Telerik.WinControls.UI;
 namespace FolderProtect {
     /// <summary>
     /// The program's message box (clsCommon.ShowMyMessageBox / ShowMyMessage): a text, the icon of
-    /// its MessageType, the buttons of a MessageBoxButtons, each closing the box with its
-    /// DialogResult. Enter clicks the first button, Esc the last one. With dwSeconds > 0 the box
-    /// closes by itself after that many seconds as if the last button (OK, Cancel, No or Ignore)
-    /// were clicked, its text counting down the seconds left.
+    /// its MessageType, the buttons of OK or YesNo, each closing the box with its DialogResult.
+    /// Enter clicks the first button, Esc the last one. With dwSeconds > 0 the box closes by itself
+    /// after that many seconds as if the last button (OK or No) were clicked, its text counting
+    /// down the seconds left.
     /// </summary>
     public partial class frmMessageBox : RadForm {
         private clsCommon.main refCommon = new clsCommon.main();
@@ -28,14 +28,14 @@ namespace FolderProtect {
             lblMessage.Text = szMessage ?? "";
             picIcon.Image = icon ?? IconOfType(msgType);
 
-            DialogResult[] results = ResultsOfButtons(msgButtons);
-            RadButton[] all = { cmdButton1, cmdButton2, cmdButton3 };
+            DialogResult[] results = msgButtons == MessageBoxButtons.YesNo ? new[] { DialogResult.Yes, DialogResult.No } : new[] { DialogResult.OK };
+            RadButton[] all = { cmdButton1, cmdButton2 };
             buttons = all.Take(results.Length).ToArray();
             for (int i = 0; i < all.Length; i++) {
                 all[i].Visible = i < results.Length;
                 if (i < results.Length) {
                     all[i].DialogResult = results[i];
-                    all[i].Text = TextOfResult(results[i]);
+                    all[i].Text = results[i] == DialogResult.OK ? clsLang.clsLang.msg_ok : results[i] == DialogResult.Yes ? clsLang.clsLang.msg_yes : clsLang.clsLang.msg_no;
                 }
             }
             this.AcceptButton = buttons[0];
@@ -52,39 +52,6 @@ namespace FolderProtect {
                     return SystemIcons.Error.ToBitmap();
                 default:
                     return SystemIcons.Information.ToBitmap();
-            }
-        }
-
-        private static DialogResult[] ResultsOfButtons(MessageBoxButtons msgButtons) {
-            switch (msgButtons) {
-                case MessageBoxButtons.OKCancel:
-                    return new[] { DialogResult.OK, DialogResult.Cancel };
-                case MessageBoxButtons.AbortRetryIgnore:
-                    return new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                case MessageBoxButtons.YesNoCancel:
-                    return new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-                case MessageBoxButtons.YesNo:
-                    return new[] { DialogResult.Yes, DialogResult.No };
-                case MessageBoxButtons.RetryCancel:
-                    return new[] { DialogResult.Retry, DialogResult.Cancel };
-                default:
-                    return new[] { DialogResult.OK };
-            }
-        }
-
-        // Abort, Retry and Ignore (no caller uses them) keep their English names.
-        private static string TextOfResult(DialogResult result) {
-            switch (result) {
-                case DialogResult.OK:
-                    return clsLang.clsLang.msg_ok;
-                case DialogResult.Cancel:
-                    return clsLang.clsLang.msg_cancel;
-                case DialogResult.Yes:
-                    return clsLang.clsLang.msg_yes;
-                case DialogResult.No:
-                    return clsLang.clsLang.msg_no;
-                default:
-                    return result.ToString();
             }
         }
 

@@ -75,158 +75,15 @@ namespace clsCommon
         [DllImport("user32.dll", SetLastError = true)]
         private static extern bool UnregisterHotKey(IntPtr hWnd, int id);
 
-        [DllImport("libc", EntryPoint = "realpath", SetLastError = true)]
-        private static extern IntPtr realpath(string path, IntPtr resolved);
+        [DllImport("kernel32.dll", EntryPoint = "GetDriveTypeW", CharSet = CharSet.Unicode)]
+        private static extern DriveType GetDriveType(string lpRootPathName);
 
-        [DllImport("libc", EntryPoint = "free")]
-        private static extern void free(IntPtr ptr);
+        // INI files: a key of a section; WritePrivateProfileString adds the section, key or file as needed.
+        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileStringW", CharSet = CharSet.Unicode, SetLastError = true)]
+        public static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName);
 
-        private static bool IsUnix
-        {
-            get { return Environment.OSVersion.Platform == PlatformID.Unix || Environment.OSVersion.Platform == PlatformID.MacOSX; }
-        }
-
-        /// <summary>
-        /// The path as this system's file calls take it: on Linux a Windows '\' is a '/'.
-        /// </summary>
-        private static string LocalPath(string szPath)
-        {
-            return IsUnix ? szPath.Replace('\\', '/') : szPath;
-        }
-
-        #region INI files
-
-        /// <summary>
-        /// Reads a key of a section of an INI file (names match in any case, a value in quotes loses
-        /// them) into lpReturnedString, at most nSize - 1 characters; lpDefault when the file,
-        /// section or key is missing. Returns the number of characters copied.
-        /// </summary>
-        public static int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName)
-        {
-            string szValue = lpDefault ?? "";
-            List<string> lines = ReadIniLines(lpFileName);
-            int iKey = FindIniKey(lines, lpAppName, lpKeyName);
-            if (iKey >= 0)
-            {
-                string szLine = lines[iKey];
-                szValue = szLine.Substring(szLine.IndexOf('=') + 1).Trim();
-                if (szValue.Length >= 2 && (szValue[0] == '"' || szValue[0] == '\'') && szValue[szValue.Length - 1] == szValue[0])
-                {
-                    szValue = szValue.Substring(1, szValue.Length - 2);
-                }
-            }
-            if (nSize <= 0)
-            {
-                return 0;
-            }
-            if (szValue.Length > nSize - 1)
-            {
-                szValue = szValue.Substring(0, nSize - 1);
-            }
-            lpReturnedString.Clear();
-            lpReturnedString.Append(szValue);
-            return szValue.Length;
-        }
-
-        /// <summary>
-        /// Sets a key of a section of an INI file, adding the section, key or file as needed and
-        /// keeping the rest. A null lpString deletes the key, a null lpKeyName the whole section.
-        /// False when the file can't be written.
-        /// </summary>
-        public static bool WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName)
-        {
-            try
-            {
-                List<string> lines = ReadIniLines(lpFileName);
-                int iSection = FindIniSection(lines, lpAppName);
-                int iEnd = iSection + 1;
-                while (iSection >= 0 && iEnd < lines.Count && !lines[iEnd].Trim().StartsWith("["))
-                {
-                    iEnd++;
-                }
-                if (lpKeyName == null)
-                {
-                    if (iSection >= 0)
-                    {
-                        lines.RemoveRange(iSection, iEnd - iSection);
-                    }
-                }
-                else
-                {
-                    int iKey = FindIniKey(lines, lpAppName, lpKeyName);
-                    if (lpString == null)
-                    {
-                        if (iKey >= 0)
-                        {
-                            lines.RemoveAt(iKey);
-                        }
-                    }
-                    else if (iKey >= 0)
-                    {
-                        lines[iKey] = lines[iKey].Substring(0, lines[iKey].IndexOf('=')).Trim() + "=" + lpString;
-                    }
-                    else if (iSection >= 0)
-                    {
-                        // After the section's last non-empty line.
-                        while (iEnd > iSection + 1 && lines[iEnd - 1].Trim().Length == 0)
-                        {
-                            iEnd--;
-                        }
-                        lines.Insert(iEnd, lpKeyName + "=" + lpString);
-                    }
-                    else
-                    {
-                        lines.Add("[" + lpAppName + "]");
-                        lines.Add(lpKeyName + "=" + lpString);
-                    }
-                }
-                File.WriteAllLines(LocalPath(lpFileName), lines);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                new clsLog.main().WriteLogFile("WritePrivateProfileString " + lpFileName + " -- " + ex.Message, clsLog.main.LogType.Error);
-                return false;
-            }
-        }
-
-        private static List<string> ReadIniLines(string lpFileName)
-        {
-            try
-            {
-                string szFile = LocalPath(lpFileName);
-                return File.Exists(szFile) ? File.ReadAllLines(szFile).ToList() : new List<string>();
-            }
-            catch (Exception)
-            {
-                return new List<string>();
-            }
-        }
-
-        private static int FindIniSection(List<string> lines, string lpAppName)
-        {
-            return lines.FindIndex(l => l.Trim().Equals("[" + lpAppName + "]", StringComparison.OrdinalIgnoreCase));
-        }
-
-        private static int FindIniKey(List<string> lines, string lpAppName, string lpKeyName)
-        {
-            int iSection = FindIniSection(lines, lpAppName);
-            if (iSection < 0 || lpKeyName == null)
-            {
-                return -1;
-            }
-            for (int i = iSection + 1; i < lines.Count && !lines[i].Trim().StartsWith("["); i++)
-            {
-                int iEqual = lines[i].IndexOf('=');
-                if (iEqual > 0 && !lines[i].TrimStart().StartsWith(";") && lines[i].Substring(0, iEqual).Trim().Equals(lpKeyName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return i;
-                }
-            }
-            return -1;
-        }
-
-        #endregion
+        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileStringW", CharSet = CharSet.Unicode, SetLastError = true)]
+        public static extern bool WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
 
         #region Message boxes
 
@@ -244,10 +101,6 @@ namespace clsCommon
         /// </summary>
         public DialogResult ShowMyMessageBox(Form parent, string szMessage, MessageBoxButtons buttons, MessageType msgType, string szCaption, Image icon, int dwSeconds)
         {
-            if (parent != null && !parent.IsDisposed && parent.InvokeRequired)
-            {
-                return (DialogResult)parent.Invoke(new Func<DialogResult>(() => ShowMyMessageBox(parent, szMessage, buttons, msgType, szCaption, icon, dwSeconds)));
-            }
             using (FolderProtect.frmMessageBox frmMsg = new FolderProtect.frmMessageBox(szMessage, buttons, msgType, szCaption, icon, dwSeconds))
             {
                 if (parent == null || parent.IsDisposed || parent.Visible == false)
@@ -302,8 +155,7 @@ namespace clsCommon
         /// </summary>
         public bool IsNetworkFolder(Form parent, string szTargetPath, string szSourcePath, bool bShowMessage)
         {
-            string szDevice;
-            bool bRefused = GetDriveTypeOfPath(szTargetPath, out szDevice) == DriveType.Network;
+            bool bRefused = GetDriveTypeOfPath(szTargetPath) == DriveType.Network;
             return RefusePath(parent, bRefused, clsLang.clsLang.msg_folder_network, szSourcePath, bShowMessage);
         }
 
@@ -312,20 +164,17 @@ namespace clsCommon
         /// </summary>
         public bool IsCDDVDFolder(Form parent, string szTargetPath, string szSourcePath, bool bShowMessage)
         {
-            string szDevice;
-            bool bRefused = GetDriveTypeOfPath(szTargetPath, out szDevice) == DriveType.CDRom;
+            bool bRefused = GetDriveTypeOfPath(szTargetPath) == DriveType.CDRom;
             return RefusePath(parent, bRefused, clsLang.clsLang.msg_folder_cddvd, szSourcePath, bShowMessage);
         }
 
         /// <summary>
         /// True (refused, with a message when bShowMessage) when szTargetPath lies on a virtual
-        /// drive: a RAM disk, or on Linux a mounted disk image (a loop device).
+        /// drive (a RAM disk).
         /// </summary>
         public bool IsVirtualDrive(Form parent, string szTargetPath, string szSourcePath, bool bShowMessage)
         {
-            string szDevice;
-            DriveType dwType = GetDriveTypeOfPath(szTargetPath, out szDevice);
-            bool bRefused = dwType == DriveType.Ram || szDevice.StartsWith("/dev/loop", StringComparison.Ordinal);
+            bool bRefused = GetDriveTypeOfPath(szTargetPath) == DriveType.Ram;
             return RefusePath(parent, bRefused, clsLang.clsLang.msg_folder_virtual, szSourcePath, bShowMessage);
         }
 
@@ -339,13 +188,10 @@ namespace clsCommon
         }
 
         /// <summary>
-        /// The type of the drive holding szPath and (on Linux) the device mounted there. A UNC path
-        /// is on the network. On Linux the mount is the longest mount point of /proc/mounts that
-        /// holds the path, typed from its file system (Mono's DriveInfo lists block devices only).
+        /// The type of the drive holding szPath, asked of its root; a UNC path is on the network.
         /// </summary>
-        private static DriveType GetDriveTypeOfPath(string szPath, out string szDevice)
+        private static DriveType GetDriveTypeOfPath(string szPath)
         {
-            szDevice = "";
             if (string.IsNullOrEmpty(szPath))
             {
                 return DriveType.Unknown;
@@ -356,44 +202,7 @@ namespace clsCommon
             }
             try
             {
-                if (!IsUnix || !File.Exists("/proc/mounts"))
-                {
-                    return new DriveInfo(Path.GetPathRoot(Path.GetFullPath(szPath))).DriveType;
-                }
-                string szFull = Path.GetFullPath(LocalPath(szPath).Replace("*", "").Replace("?", ""));
-                string szMountType = "";
-                int iBest = -1;
-                foreach (string szLine in File.ReadAllLines("/proc/mounts"))
-                {
-                    string[] fields = szLine.Split(' ');
-                    if (fields.Length < 3)
-                    {
-                        continue;
-                    }
-                    // Spaces and the like are written as \ooo.
-                    string szMount = Regex.Replace(fields[1], @"\\([0-7]{3})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 8)).ToString());
-                    bool bHolds = szMount == "/" || szFull == szMount || szFull.StartsWith(szMount + "/", StringComparison.Ordinal);
-                    if (bHolds && szMount.Length >= iBest)
-                    {
-                        iBest = szMount.Length;
-                        szDevice = fields[0];
-                        szMountType = fields[2];
-                    }
-                }
-                switch (szMountType)
-                {
-                    case "nfs": case "nfs4": case "cifs": case "smbfs": case "smb3": case "ncpfs": case "afs": case "9p":
-                    case "fuse.sshfs": case "sshfs": case "davfs": case "fuse.davfs2":
-                        return DriveType.Network;
-                    case "iso9660": case "udf":
-                        return DriveType.CDRom;
-                    case "tmpfs": case "ramfs":
-                        return DriveType.Ram;
-                    case "":
-                        return DriveType.Unknown;
-                    default:
-                        return DriveType.Fixed;
-                }
+                return GetDriveType(Path.GetPathRoot(Path.GetFullPath(szPath)));
             }
             catch (Exception)
             {
@@ -402,36 +211,14 @@ namespace clsCommon
         }
 
         /// <summary>
-        /// The real path behind szPath when it is reached through a substitute: on Windows a SUBST
-        /// drive, on Linux a symbolic link anywhere in the path. "" when the path is itself the
-        /// real one (or doesn't exist).
+        /// The real path behind szPath when it is on a substitute (SUBST) drive; "" when the path
+        /// is itself the real one.
         /// </summary>
         public string GetTargetPathName(string szPath)
         {
             try
             {
-                if (string.IsNullOrEmpty(szPath) || szPath.IndexOfAny(new[] { '*', '?' }) >= 0)
-                {
-                    return "";
-                }
-                if (IsUnix)
-                {
-                    string szLocal = LocalPath(szPath);
-                    IntPtr pResolved = realpath(szLocal, IntPtr.Zero);
-                    if (pResolved == IntPtr.Zero)
-                    {
-                        return "";
-                    }
-                    string szResolved = Marshal.PtrToStringAnsi(pResolved);
-                    free(pResolved);
-                    string szFull = Path.GetFullPath(szLocal);
-                    if (szFull.Length > 1)
-                    {
-                        szFull = szFull.TrimEnd('/');
-                    }
-                    return szResolved == szFull ? "" : szResolved;
-                }
-                if (szPath.Length >= 2 && szPath[1] == ':')
+                if (szPath != null && szPath.Length >= 2 && szPath[1] == ':')
                 {
                     StringBuilder sbTarget = new StringBuilder(MAX_PATH * 4);
                     if (QueryDosDevice(szPath.Substring(0, 2), sbTarget, sbTarget.Capacity) > 0 && sbTarget.ToString().StartsWith("\\??\\"))
@@ -456,15 +243,13 @@ namespace clsCommon
 
         /// <summary>
         /// The target of a Windows shortcut (.lnk), read from the Shell Link format: the local or
-        /// network path of its LinkInfo, else the path its ID list spells, else its relative path
-        /// from the shortcut's folder. False when the file is no shortcut or names no path.
+        /// network path of its LinkInfo. False when the file is no shortcut or names no such path.
         /// </summary>
         public bool GetShortcutPath(string szLinkFile, ref string szTargetPath)
         {
             try
             {
-                string szLocal = LocalPath(szLinkFile);
-                string szPath = ParseShellLink(File.ReadAllBytes(szLocal), Path.GetDirectoryName(Path.GetFullPath(szLocal)));
+                string szPath = ParseShellLink(File.ReadAllBytes(szLinkFile));
                 if (!string.IsNullOrEmpty(szPath))
                 {
                     szTargetPath = szPath;
@@ -478,48 +263,19 @@ namespace clsCommon
             return false;
         }
 
-        private static string ParseShellLink(byte[] b, string szLinkFolder)
+        private static string ParseShellLink(byte[] b)
         {
             if (b.Length < 0x4C || BitConverter.ToUInt32(b, 0) != 0x4C || new Guid(b.Skip(4).Take(16).ToArray()) != ShellLinkClsid)
             {
                 return null;
             }
             uint dwFlags = BitConverter.ToUInt32(b, 0x14);
-            bool bUnicode = (dwFlags & 0x80) != 0;
             int pos = 0x4C;
-            string szIdListPath = null, szLinkInfoPath = null, szRelativePath = null;
-            if ((dwFlags & 0x01) != 0)                  // HasLinkTargetIDList
+            if ((dwFlags & 0x01) != 0)                  // HasLinkTargetIDList: skipped
             {
-                int size = BitConverter.ToUInt16(b, pos);
-                szIdListPath = ParseIdList(b, pos + 2, pos + 2 + size);
-                pos += 2 + size;
+                pos += 2 + BitConverter.ToUInt16(b, pos);
             }
-            if ((dwFlags & 0x02) != 0)                  // HasLinkInfo
-            {
-                szLinkInfoPath = ParseLinkInfo(b, pos);
-                pos += (int)BitConverter.ToUInt32(b, pos);
-            }
-            if ((dwFlags & 0x04) != 0)                  // HasName: skipped
-            {
-                ReadCountedString(b, ref pos, bUnicode);
-            }
-            if ((dwFlags & 0x08) != 0)                  // HasRelativePath
-            {
-                szRelativePath = ReadCountedString(b, ref pos, bUnicode);
-            }
-            if (!string.IsNullOrEmpty(szLinkInfoPath))
-            {
-                return szLinkInfoPath;
-            }
-            if (!string.IsNullOrEmpty(szIdListPath))
-            {
-                return szIdListPath;
-            }
-            if (!string.IsNullOrEmpty(szRelativePath))
-            {
-                return Path.GetFullPath(Path.Combine(szLinkFolder, LocalPath(szRelativePath)));
-            }
-            return null;
+            return (dwFlags & 0x02) != 0 ? ParseLinkInfo(b, pos) : null;   // HasLinkInfo
         }
 
         private static string ParseLinkInfo(byte[] b, int li)
@@ -552,110 +308,22 @@ namespace clsCommon
             return null;
         }
 
-        /// <summary>
-        /// The path spelt by an ID list of a drive item followed by file-entry items; null when it
-        /// holds anything else after the drive (a virtual folder, a control panel item...).
-        /// </summary>
-        private static string ParseIdList(byte[] b, int start, int end)
+        private static string ReadStringZ(byte[] b, int pos, bool bUnicode)
         {
-            string szPath = "";
-            int p = start;
-            while (p + 2 <= end)
-            {
-                int size = BitConverter.ToUInt16(b, p);
-                if (size == 0)
-                {
-                    break;
-                }
-                if (size < 3 || p + size > end)
-                {
-                    return null;
-                }
-                int type = b[p + 2] & 0x70;
-                if (type == 0x20)                       // a volume: "C:\"
-                {
-                    szPath = ReadStringZ(b, p + 3, false, p + size);
-                }
-                else if (type == 0x30 && szPath.Length > 0)
-                {
-                    string szName = FileEntryName(b, p, size);
-                    if (string.IsNullOrEmpty(szName))
-                    {
-                        return null;
-                    }
-                    szPath = JoinPath(szPath, szName);
-                }
-                else if (szPath.Length > 0)
-                {
-                    return null;
-                }
-                p += size;
-            }
-            return szPath.Length > 0 ? szPath : null;
-        }
-
-        /// <summary>
-        /// The long name of a file-entry item from its 0xBEEF0004 extension block, else its
-        /// primary (short) name.
-        /// </summary>
-        private static string FileEntryName(byte[] b, int p, int size)
-        {
-            if (size < 16)
-            {
-                return null;
-            }
-            string szPrimary = ReadStringZ(b, p + 14, (b[p + 2] & 0x04) != 0, p + size);
-            int iExt = BitConverter.ToUInt16(b, p + size - 2);
-            if (iExt >= 14 && iExt + 8 <= size - 2)
-            {
-                int e = p + iExt;
-                int iExtSize = BitConverter.ToUInt16(b, e);
-                int iVersion = BitConverter.ToUInt16(b, e + 2);
-                if (BitConverter.ToUInt32(b, e + 4) == 0xBEEF0004 && e + iExtSize <= p + size)
-                {
-                    int iName = iVersion >= 9 ? 46 : iVersion == 8 ? 42 : iVersion == 7 ? 38 : 20;
-                    if (iName < iExtSize)
-                    {
-                        string szLong = ReadStringZ(b, e + iName, true, e + iExtSize);
-                        if (szLong.Length > 0)
-                        {
-                            return szLong;
-                        }
-                    }
-                }
-            }
-            return szPrimary;
-        }
-
-        private static string ReadStringZ(byte[] b, int pos, bool bUnicode, int end = -1)
-        {
-            if (end < 0 || end > b.Length)
-            {
-                end = b.Length;
-            }
             int i = pos;
             if (bUnicode)
             {
-                while (i + 1 < end && (b[i] != 0 || b[i + 1] != 0))
+                while (i + 1 < b.Length && (b[i] != 0 || b[i + 1] != 0))
                 {
                     i += 2;
                 }
-                return pos < end ? Encoding.Unicode.GetString(b, pos, i - pos) : "";
+                return pos < b.Length ? Encoding.Unicode.GetString(b, pos, i - pos) : "";
             }
-            while (i < end && b[i] != 0)
+            while (i < b.Length && b[i] != 0)
             {
                 i++;
             }
-            return pos < end ? Encoding.Default.GetString(b, pos, i - pos) : "";
-        }
-
-        private static string ReadCountedString(byte[] b, ref int pos, bool bUnicode)
-        {
-            int count = BitConverter.ToUInt16(b, pos);
-            int bytes = bUnicode ? count * 2 : count;
-            string s = bUnicode ? Encoding.Unicode.GetString(b, pos + 2, bytes) : Encoding.Default.GetString(b, pos + 2, bytes);
-            pos += 2 + bytes;
-            return s;
+            return pos < b.Length ? Encoding.Default.GetString(b, pos, i - pos) : "";
         }
 
         private static string JoinPath(string szBase, string szSuffix)
@@ -680,12 +348,11 @@ namespace clsCommon
             iTime = 0;
             try
             {
-                string szLocal = LocalPath(szFile);
-                if (!File.Exists(szLocal))
+                if (!File.Exists(szFile))
                 {
                     return false;
                 }
-                X509Certificate2 cert = new X509Certificate2(X509Certificate.CreateFromSignedFile(szLocal));
+                X509Certificate2 cert = new X509Certificate2(X509Certificate.CreateFromSignedFile(szFile));
                 szSignerName = cert.GetNameInfo(X509NameType.SimpleName, false) ?? "";
                 iTime = (Int32)Math.Min(Int32.MaxValue, DateTimeToUnixTimeStamp(cert.NotAfter));
                 return szSignerName.Length > 0;
