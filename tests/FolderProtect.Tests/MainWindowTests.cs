@@ -37,7 +37,7 @@ namespace FolderProtect.Tests
 
         public MainWindowTests()
         {
-            // Beside the tests rather than in /tmp, which may be a RAM disk (refused as a virtual drive).
+            // A folder of its own beside the tests.
             root = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MainWindowTests-" + id)).FullName;
             state = Path.Combine(root, "driver.txt");
             G.g_ProgramDataProdFolder = Directory.CreateDirectory(Path.Combine(root, "prod")).FullName;
