@@ -465,11 +465,12 @@ EXPORT uint32_t GetPrivateProfileStringW(const uint16_t *appName, const uint16_t
     char *section = w2u(appName, 0), *key = w2u(keyName, 0), *path = w2u(fileName, 1);
     size_t len = 0;
     char *buf = section && key && path ? read_all(path, &len) : NULL;
-    long at = buf ? ini_find(buf, len, section, key).key : -1;
+    struct ini_at at = { -1, 0, -1, -1, -1 };
+    if (buf)
+        at = ini_find(buf, len, section, key);
     uint32_t n = 0;
-    if (at >= 0) {
-        const char *b = (const char *)memchr(buf + at, '=', len - (size_t)at) + 1, *e = memchr(b, '\n', len - (size_t)(b - buf));
-        e = e ? e : buf + len;
+    if (at.key >= 0) {
+        const char *b = (const char *)memchr(buf + at.key, '=', (size_t)(at.key_end - at.key)) + 1, *e = buf + at.key_end;
         trim(&b, &e);
         if (e - b >= 2 && (*b == '"' || *b == '\'') && e[-1] == *b) {
             b++;
