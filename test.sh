@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel xvfb xauth libgdiplus libsqlite3-0 gcc libc6-dev make libxss1; do
+for p in mono-devel xvfb xauth libgdiplus libsqlite3-0 gcc libc6-dev make libxss1 libxres1; do
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then

@@ -546,7 +546,7 @@ EXPORT BOOL WritePrivateProfileStringW(const uint16_t *appName, const uint16_t *
     return rc ? fail(rc) : 1;
 }
 
-/* ---- user32: RegisterHotKey, UnregisterHotKey, GetLastInputInfo ------------------------- */
+/* ---- user32: RegisterHotKey, UnregisterHotKey, GetLastInputInfo, GetWindowThreadProcessId */
 
 /* There is no system hot-key table to join here: registrations are kept in a table of our own
  * and a combination registered twice is refused, as Windows does. No WM_HOTKEY is sent. */
@@ -633,6 +633,50 @@ EXPORT BOOL GetLastInputInfo(LASTINPUTINFO *plii)
     pthread_mutex_unlock(&g_lock);
     plii->dwTime = (uint32_t)(now - (idle < now ? idle : now));
     return 1;
+}
+
+/* The process that owns a window is the one whose X connection made it, as the server's
+ * X-Resource extension tells (libXRes, loaded at run time). The main thread's id is the pid.
+ * No window (NULL), no display or no answer gives 0, as an invalid window does on Windows. */
+typedef struct { unsigned long client; uint32_t mask; } XResClientIdSpec;
+typedef struct { XResClientIdSpec spec; long length; void *value; } XResClientIdValue;
+#define XRES_CLIENT_ID_PID_MASK 2u
+
+EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *lpdwProcessId)
+{
+    static int tried;
+    static void *dpy;
+    static int (*query_ids)(void *, long, XResClientIdSpec *, long *, XResClientIdValue **);
+    static int (*client_pid)(XResClientIdValue *);
+    static void (*destroy_ids)(long, XResClientIdValue *);
+    uint32_t pid = 0;
+    pthread_mutex_lock(&g_lock);
+    if (!tried) {
+        tried = 1;
+        void *x11 = dlopen("libX11.so.6", RTLD_NOW | RTLD_LOCAL);
+        void *xres = dlopen("libXRes.so.1", RTLD_NOW | RTLD_LOCAL);
+        void *(*open_display)(const char *) = x11 ? (void *(*)(const char *))dlsym(x11, "XOpenDisplay") : NULL;
+        query_ids = xres ? (int (*)(void *, long, XResClientIdSpec *, long *, XResClientIdValue **))dlsym(xres, "XResQueryClientIds") : NULL;
+        client_pid = xres ? (int (*)(XResClientIdValue *))dlsym(xres, "XResGetClientPid") : NULL;
+        destroy_ids = xres ? (void (*)(long, XResClientIdValue *))dlsym(xres, "XResClientIdsDestroy") : NULL;
+        if (open_display && query_ids && client_pid && destroy_ids)
+            dpy = open_display(NULL);
+    }
+    /* A client id of 0 would ask for every client, so no window asks for none. */
+    XResClientIdSpec spec = { (unsigned long)(uintptr_t)hWnd, XRES_CLIENT_ID_PID_MASK };
+    long n = 0;
+    XResClientIdValue *ids = NULL;
+    if (dpy && hWnd && query_ids(dpy, 1, &spec, &n, &ids) == 0) {   /* Success */
+        for (long i = 0; i < n && !pid; i++) {
+            int owner = client_pid(&ids[i]);
+            pid = owner > 0 ? (uint32_t)owner : 0;
+        }
+        destroy_ids(n, ids);
+    }
+    pthread_mutex_unlock(&g_lock);
+    if (lpdwProcessId)
+        *lpdwProcessId = pid;
+    return pid;
 }
 
 /* ---- advapi32: RegOpenKeyExA, RegFlushKey, RegCloseKey ---------------------------------- */
@@ -755,11 +799,11 @@ EXPORT int32_t RegCloseKey(uintptr_t hKey)
     return ERROR_SUCCESS;
 }
 
-/* ---- wtsapi32: WTSQuerySessionInformationW ---------------------------------------------- */
+/* ---- wtsapi32: WTSQuerySessionInformationW, WTSFreeMemory ------------------------------- */
 
 /* Only WTSUserName is answered: the owner of the Linux session whose leader has the given id.
  * Mono reports SessionId 0 for every process, so 0 (and WTS_CURRENT_SESSION) mean the
- * caller's own session. The buffer is UTF-16 and malloc'd (WTSFreeMemory would free it). */
+ * caller's own session. The buffer is UTF-16 and malloc'd; WTSFreeMemory frees it. */
 #define WTS_CURRENT_SESSION ((int32_t)-1)
 #define WTSUserName 5
 
@@ -794,4 +838,9 @@ EXPORT BOOL WTSQuerySessionInformationW(void *hServer, int32_t sessionId, int32_
     *ppBuffer = buf;
     *pBytesReturned = (uint32_t)(n * sizeof(uint16_t));
     return 1;
+}
+
+EXPORT void WTSFreeMemory(void *pMemory)
+{
+    free(pMemory);
 }

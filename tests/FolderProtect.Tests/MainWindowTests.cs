@@ -344,7 +344,10 @@ namespace FolderProtect.Tests
             log.Rows[0].IsSelected = log.Rows[1].IsSelected = true;
             Assert.Equal(new[] { Lang.msg_log_delete_confirm }, Answer(DialogResult.No, () => Call("cmdDelete_Click")));
             Assert.Equal(4, Table("select * from tb_history").Length);
+            var threads = new List<int>();      // the rows are read and deleted on the window's own thread
+            clsSQLite.clsSQLite.sql_conn.Update += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
             Assert.Equal(new[] { Lang.msg_log_delete_confirm }, Answer(DialogResult.Yes, () => Call("cmdDelete_Click")));
+            Assert.Equal(Enumerable.Repeat(Thread.CurrentThread.ManagedThreadId, 2), threads);
             Assert.Equal(new[] { shown[2], "old.exe" }, Table("select process from tb_history order by process = 'old.exe', process"));
             Assert.Equal(new[] { shown[2] }, Rows("gridViewLog", 4));
         }
@@ -370,6 +373,13 @@ namespace FolderProtect.Tests
             string[] lines = File.ReadAllLines(text, Encoding.Unicode);
             Assert.Equal(2, lines.Length);
             Assert.Equal(new[] { Lang.msg_alert_allow, "cam.exe", "C:\\Apps\\cam.exe" }, lines[0].Split('\t').Where((c, i) => i != 1));
+
+            // A name too long for the file system: the error is told and no wait window stays.
+            string tooLong = Path.Combine(root, new string('x', 300));
+            string[] told = { Lang.msg_folder_too_long + "\n\n" + Lang.msg_select_another_folder_file };
+            Assert.Equal(told, Answer(DialogResult.OK, () => Call("mnuExportToExcel_Click"), tooLong + ".xlsx"));
+            Assert.Equal(told, Answer(DialogResult.OK, () => Call("mnuExportToCSV_Click"), tooLong + ".txt"));
+            Assert.Empty(Application.OpenForms.OfType<WaitForms.WaitForm>());
         }
 
         [Fact]
@@ -504,14 +514,14 @@ namespace FolderProtect.Tests
         [Fact]
         public void CopyDataMessagesAddABlockLogLineAndAUserDefinedEntry()
         {
-            void Send(int kind, string text)
+            void Send(int kind, string text, IntPtr sender)
             {
                 var data = new clsCommon.main.COPYDATASTRUCT { dwData = (IntPtr)kind, cbData = (text.Length + 1) * 2, lpData = text };
                 IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf(data));
                 try
                 {
                     Marshal.StructureToPtr(data, p, false);
-                    Call("WndProc", Message.Create(form.Handle, User32_N.WM_COPYDATA, IntPtr.Zero, p));
+                    Call("WndProc", Message.Create(form.Handle, User32_N.WM_COPYDATA, sender, p));
                 }
                 finally
                 {
@@ -519,15 +529,18 @@ namespace FolderProtect.Tests
                     Marshal.FreeHGlobal(p);
                 }
             }
-            Send(clsCommon.main.MY_COPYDATA_HISTORY, "D\t\t\tspy.exe\t\t\tC:\\Bad\\spy.exe");
-            Send(clsCommon.main.MY_COPYDATA_HISTORY, "D\t\t\tspy.exe");               // a field short: dropped
+            Send(clsCommon.main.MY_COPYDATA_HISTORY, "D\t\t\tspy.exe\t\t\tC:\\Bad\\spy.exe", form.Handle);
+            Send(clsCommon.main.MY_COPYDATA_HISTORY, "D\t\t\tspy.exe", form.Handle);  // a field short: dropped
             Assert.Equal(new[] { "D|spy.exe|C:\\Bad\\spy.exe" }, Table("select type, process, processpath from tb_history"));
             // Blocked, with the deny popup on: an alert names it.
             DesktopAlertPopup[] alerts = Application.OpenForms.OfType<DesktopAlertPopup>().ToArray();
             Assert.Contains(alerts, a => a.Controls.OfType<Label>().Any(l => l.Text == Lang.msg_process + ":spy.exe"));
             Array.ForEach(alerts, a => a.Close());
 
-            Send(clsCommon.main.MY_COPYDATA_USER_DEFINED, "A\t\t\tC\t\t\tContoso Ltd");
+            // Sent by no window of this process: ignored.
+            Send(clsCommon.main.MY_COPYDATA_USER_DEFINED, "A\t\t\tA\t\t\tC:\\Bad\\spy.exe", IntPtr.Zero);
+            Assert.DoesNotContain("C:\\Bad\\spy.exe", Table("select name from tb_userdefined_process"));
+            Send(clsCommon.main.MY_COPYDATA_USER_DEFINED, "A\t\t\tC\t\t\tContoso Ltd", form.Handle);
             Assert.Contains("A|C|Contoso Ltd|Contoso Ltd", Table("select allowtype, kind, name, targetname from tb_userdefined_process"));
             Assert.Contains($"{Lang.msg_item_custom_allow}|{Lang.msg_company}|Contoso Ltd", Policy());
         }

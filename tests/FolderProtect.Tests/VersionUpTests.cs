@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Microsoft.Win32;
@@ -76,6 +77,10 @@ namespace FolderProtect.Tests
                 Assert.Equal("1", key.GetValue("DisplayVersionUpPage"));
             DesktopAlertPopup alert = Application.OpenForms.OfType<DesktopAlertPopup>().Single();   // the user is told
             Assert.Contains(clsLang.clsLang.msg_versionup_content, alert.Controls.Cast<Control>().Select(c => c.Text));
+
+            // A local path with no placeholder is taken as it is.
+            MethodInfo replace = typeof(VersionUp).GetMethod("ReplacePath", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal(@"C:\Tools\Tool.exe", replace.Invoke(new VersionUp(), new object[] { @"C:\Tools\Tool.exe" }));
         }
 
         [Fact]

@@ -19,6 +19,9 @@ namespace FolderProtect
         public static extern bool WTSQuerySessionInformationW(IntPtr hServer, int SessionId,
             int WTSInfoClass, out IntPtr ppBuffer, out IntPtr pBytesReturned);
 
+        [DllImport("Wtsapi32.dll")]
+        public static extern void WTSFreeMemory(IntPtr pMemory);
+
         internal static IntPtr WTS_CURRENT_SERVER_HANDLE = IntPtr.Zero;
         internal static int WTS_UserName = 5;
 
@@ -229,6 +232,7 @@ namespace FolderProtect
                         bool bSuccess = WTSQuerySessionInformationW(WTS_CURRENT_SERVER_HANDLE, p.SessionId, WTS_UserName, out ppBuffer, out pBytesReturned);
                         if (bSuccess) {
                             string szUserName = Marshal.PtrToStringUni(ppBuffer);
+                            WTSFreeMemory(ppBuffer);
                             return szUserName;
                         }
                     }

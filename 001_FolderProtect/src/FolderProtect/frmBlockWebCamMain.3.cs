@@ -347,6 +347,7 @@ namespace FolderProtect
 
 			DialogResult dr;
 			dr = frmConfirm.ShowDialog();
+			frmConfirm.Dispose();
 			if (dr != DialogResult.OK)
 			{
 				bIsMenuWaiting = false;
@@ -371,6 +372,7 @@ namespace FolderProtect
 
 			DialogResult dr;
 			dr = frmConfirm.ShowDialog();
+			frmConfirm.Dispose();
 			bIsMenuWaiting = false;
 
 			if (dr != DialogResult.OK)

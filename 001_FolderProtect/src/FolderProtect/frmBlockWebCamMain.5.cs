@@ -271,9 +271,11 @@ namespace FolderProtect
             // Save Option Data to DB
             SQLiteCommand cmd1 = new SQLiteCommand("delete from tb_option ", clsSQLite.clsSQLite.sql_conn);
             cmd1.ExecuteNonQuery();
+            cmd1.Dispose();
 
             SQLiteCommand cmd2 = new SQLiteCommand("insert into tb_option  (autorun, usingidletime, idletime,    usinghotkey, ctrl, alt, shift, hotkey )   values ( " + iAutoRun.ToString() + ", " + iIdleTimeActive.ToString() + ", " + iIdleTimeMinute.ToString() + ", " + iHotKeyActive.ToString() + ", " + iHotKeyCtrl.ToString() + ", " + iHotKeyAlt.ToString() + ", " + iHotKeyShift.ToString() + ", " + iHotKeyIndex.ToString() + ") ", clsSQLite.clsSQLite.sql_conn);
             cmd2.ExecuteNonQuery();
+            cmd2.Dispose();
 
             cmdOptionApply.Enabled = false;
             cmdOptionCancel.Enabled = false;
@@ -405,6 +407,7 @@ namespace FolderProtect
 
                     frmLogon frmDlg = new frmLogon(clsLang.clsLang.msg_logon);
                     var result = frmDlg.ShowDialog();
+                    frmDlg.Dispose();
 
                     bAlreadyDisplayLogonWindow = false;
                     if (result == DialogResult.OK)
@@ -415,7 +418,10 @@ namespace FolderProtect
             }
             else if (intMessage == User32_N.WM_COPYDATA)
             {
-                if ((mainOption.bBlockMicrophone == true) || (mainOption.bBlockWebCam == true))
+                // wParam is the window that sent the data; one of another process is ignored.
+                uint dwSenderProcessId;
+                GetWindowThreadProcessId(m.WParam, out dwSenderProcessId);
+                if (((mainOption.bBlockMicrophone == true) || (mainOption.bBlockWebCam == true)) && (dwSenderProcessId == (uint)Process.GetCurrentProcess().Id))
                 {
                     clsCommon.main.COPYDATASTRUCT cds;
                     cds = (clsCommon.main.COPYDATASTRUCT)m.GetLParam(typeof(clsCommon.main.COPYDATASTRUCT));
@@ -460,6 +466,7 @@ namespace FolderProtect
                                 cmd_insert.Parameters.AddWithValue("@process", szCallbackProcess);
                                 cmd_insert.Parameters.AddWithValue("@processpath", szCallbackProcessPath);
                                 cmd_insert.ExecuteNonQuery();
+                                cmd_insert.Dispose();
 
                                 if (mainOption.bDenyPopup)
                                 {
@@ -510,6 +517,7 @@ namespace FolderProtect
                                 cmd_insert.Parameters.AddWithValue("@name", szCallbackProcess);
                                 cmd_insert.Parameters.AddWithValue("@targetname", szCallbackProcess);
                                 cmd_insert.ExecuteNonQuery();
+                                cmd_insert.Dispose();
 
                                 if (szCallbackAction == "A")
                                 {

@@ -247,11 +247,12 @@ namespace FolderProtect
             WaitForms.WaitForm objWaitForm = new WaitForms.WaitForm();
             objWaitForm.Show(this, null);
 
-            // The delete runs on a worker thread while this loop pumps messages, so the wait form
-            // stays responsive; the grid was disabled first so selection cannot change mid-delete.
+            // The worker hands the delete back to this thread, which owns the grid and shows the
+            // message boxes; this loop pumps messages until it is done. The grid was disabled
+            // first so selection cannot change mid-delete.
             System.Threading.Thread thread = new System.Threading.Thread(() =>
             {
-                DeleteWebCamLog();
+                this.Invoke(new MethodInvoker(DeleteWebCamLog));
             });
             thread.IsBackground = true;
             thread.Start();
@@ -305,6 +306,7 @@ namespace FolderProtect
                         SQLiteCommand objCommand = new SQLiteCommand("delete from tb_history where rowid = @rowid", clsSQLite.clsSQLite.sql_conn);
                         objCommand.Parameters.AddWithValue("@rowid", strData);
                         objCommand.ExecuteNonQuery();
+                        objCommand.Dispose();
                     }
                 }
             }
@@ -357,6 +359,7 @@ namespace FolderProtect
             if (gridViewLog.Rows.Count == 0) { return; } // nothing to save
 
             string strFileName;
+            WaitForms.WaitForm objWaitForm = null;
             const string strSheetName = "Block WebCam";
 
             try
@@ -372,7 +375,7 @@ namespace FolderProtect
                 strFileName = save_Dlg.FileName;
                 EnableDisable_Search(false);
 
-                WaitForms.WaitForm objWaitForm = new WaitForms.WaitForm();
+                objWaitForm = new WaitForms.WaitForm();
                 objWaitForm.Show(this, null);
 
                 DataSet objDataSet = new DataSet();
@@ -404,12 +407,14 @@ namespace FolderProtect
             }
             catch (System.IO.PathTooLongException)
             {
+                if (objWaitForm != null) { objWaitForm.Dispose(); }
                 string strMessage = clsLang.clsLang.msg_folder_too_long + "\n\n" + clsLang.clsLang.msg_select_another_folder_file;
                 refCommon.ShowMyMessageBox(this, strMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "", null, -1);
                 EnableDisable_Search(true);
             }
             catch (Exception ex)
             {
+                if (objWaitForm != null) { objWaitForm.Dispose(); }
                 string strMessage = string.Format(clsLang.clsLang.msg_com_error_01, ex.Message);
                 refCommon.ShowMyMessageBox(this, strMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "", null, -1);
                 refLog.WriteLogFile(strMessage, clsLog.main.LogType.Error);
@@ -423,6 +428,7 @@ namespace FolderProtect
 
 
             string strFileName;
+            WaitForms.WaitForm objWaitForm = null;
 
             try
             {
@@ -437,7 +443,7 @@ namespace FolderProtect
                 strFileName = save_Dlg.FileName;
                 EnableDisable_Search(false);
 
-                WaitForms.WaitForm objWaitForm = new WaitForms.WaitForm();
+                objWaitForm = new WaitForms.WaitForm();
                 objWaitForm.Show(this, null);
 
                 // The file is written as tab-separated UTF-16 text with the same four columns as
@@ -463,12 +469,14 @@ namespace FolderProtect
             }
             catch (System.IO.PathTooLongException)
             {
+                if (objWaitForm != null) { objWaitForm.Dispose(); }
                 string strMessage = clsLang.clsLang.msg_folder_too_long + "\n\n" + clsLang.clsLang.msg_select_another_folder_file;
                 refCommon.ShowMyMessageBox(this, strMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "", null, -1);
                 EnableDisable_Search(true);
             }
             catch (Exception ex)
             {
+                if (objWaitForm != null) { objWaitForm.Dispose(); }
                 string strMessage = string.Format(clsLang.clsLang.msg_com_error_01, ex.Message);
                 refCommon.ShowMyMessageBox(this, strMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "", null, -1);
                 refLog.WriteLogFile(strMessage, clsLog.main.LogType.Error);
@@ -653,6 +661,7 @@ namespace FolderProtect
                 refCommon.ShowMyMessageBox(this, strMessage, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "", null, -1);
                 refLog.WriteLogFile("Error Registry Driver load", clsLog.main.LogType.Error);
                 this.Close();
+                return;
             }
 
             // ------------------------------------------

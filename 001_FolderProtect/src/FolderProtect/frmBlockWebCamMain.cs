@@ -41,6 +41,13 @@ namespace FolderProtect
         private static extern bool GetLastInputInfo(ref LASTINPUTINFO plii);
 
         /// <summary>
+        /// The process that owns a window: a WM_COPYDATA is taken only from a window of this
+        /// process, where the driver library runs.
+        /// </summary>
+        [DllImport("User32.dll")]
+        private static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
+
+        /// <summary>
         /// These strings name the kinds of user-defined entry: company, application, folder, drive
         /// and pattern.
         /// </summary>

@@ -320,7 +320,7 @@ namespace clsCopyFile
                 // PathTooLongException can come from FullName or the permission demands before any
                 // native call. For that reason the code is set here by hand rather than read from
                 // the system. This catch must stay above the general Exception catch.
-                dwErrorCode = 0x6F; //ERROR_FILENAME_EXCED_RANGE;
+                dwErrorCode = 0xCE; //ERROR_FILENAME_EXCED_RANGE;
                 ClsLog.WriteLogFile("[Error] Too Long Path on CopyFile API.", clsLog.main.LogType.Error);
             }
             catch (Exception e)
@@ -332,7 +332,7 @@ namespace clsCopyFile
                     w32ex = e.InnerException as Win32Exception;
                 if (w32ex != null)
                 {
-                    dwErrorCode = w32ex.ErrorCode;
+                    dwErrorCode = w32ex.NativeErrorCode;
                 }
 
                 // source or destination can still be null here, because the null-argument

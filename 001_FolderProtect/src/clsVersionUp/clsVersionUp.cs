@@ -153,29 +153,29 @@ namespace clsVersionUp
 
         private string ReplacePath(string szPath)
         {
-            string szResult = "";
+            string szResult = szPath;
             if (szPath.IndexOf("{system32}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
-                szResult = refCommon.MyReplace(szPath, "{system32}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
+                szResult = refCommon.MyReplace(szResult, "{system32}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
             }
             if (szPath.IndexOf("{syswow64}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
                 if (clsGlobal.clsGlobal.g_Is64OS)
                 {
-                    szResult = refCommon.MyReplace(szPath, "{syswow64}", clsGlobal.clsGlobal.g_SystemX86Folder, StringComparison.CurrentCultureIgnoreCase);
+                    szResult = refCommon.MyReplace(szResult, "{syswow64}", clsGlobal.clsGlobal.g_SystemX86Folder, StringComparison.CurrentCultureIgnoreCase);
                 }
                 else
                 {
-                    szResult = refCommon.MyReplace(szPath, "{syswow64}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
+                    szResult = refCommon.MyReplace(szResult, "{syswow64}", clsGlobal.clsGlobal.g_System32Folder, StringComparison.CurrentCultureIgnoreCase);
                 }
             }
             if (szPath.IndexOf("{application}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
-                szResult = refCommon.MyReplace(szPath, "{application}", Application.StartupPath, StringComparison.CurrentCultureIgnoreCase);
+                szResult = refCommon.MyReplace(szResult, "{application}", Application.StartupPath, StringComparison.CurrentCultureIgnoreCase);
             }
             if (szPath.IndexOf("{programdata}", StringComparison.InvariantCultureIgnoreCase) >= 0)
             {
-                szResult = refCommon.MyReplace(szPath, "{programdata}", clsGlobal.clsGlobal.g_ProgramDataFolder, StringComparison.CurrentCultureIgnoreCase);
+                szResult = refCommon.MyReplace(szResult, "{programdata}", clsGlobal.clsGlobal.g_ProgramDataFolder, StringComparison.CurrentCultureIgnoreCase);
             }
             return szResult;
         }
@@ -374,7 +374,10 @@ namespace clsVersionUp
                 Version fileVersion = new Version(szFileVersion);
                 if (fileVersion.CompareTo(iniVersion) > 0)
                 {
-                    Process.Start(new ProcessStartInfo(szSetupPath) { UseShellExecute = false, CreateNoWindow = true }).WaitForExit();
+                    using (Process setupProcess = Process.Start(new ProcessStartInfo(szSetupPath) { UseShellExecute = false, CreateNoWindow = true }))
+                    {
+                        setupProcess.WaitForExit();
+                    }
                 }
             }
         }

@@ -83,9 +83,15 @@ namespace comRegistry
 
                     // regKind must match the runtime type of szValue, for example string[] for
                     // MultiString and int for DWord. A mismatch throws and is caught below.
-                    key.SetValue(szName, szValue, regKind);
-                    key.Flush();
-                    key.Close();
+                    try
+                    {
+                        key.SetValue(szName, szValue, regKind);
+                        key.Flush();
+                    }
+                    finally
+                    {
+                        key.Close();
+                    }
                     bRet = true;
                 }
                 else
@@ -276,8 +282,14 @@ namespace comRegistry
                         return false;
                     }
 
-                    key.DeleteSubKey(szLastKey);
-                    key.Close();
+                    try
+                    {
+                        key.DeleteSubKey(szLastKey);
+                    }
+                    finally
+                    {
+                        key.Close();
+                    }
                     // The flush runs after Close because it opens its own native handle to the
                     // parent key. Its result is ignored.
                     MyRegistryFlushKey(regHive, szKey);
@@ -365,8 +377,14 @@ namespace comRegistry
                         return false;
                     }
 
-                    key.DeleteValue(szName);
-                    key.Close();
+                    try
+                    {
+                        key.DeleteValue(szName);
+                    }
+                    finally
+                    {
+                        key.Close();
+                    }
                     MyRegistryFlushKey(regHive, szKey);
                     bRet = true;
                 }
@@ -483,32 +501,32 @@ namespace comRegistry
         }
 
         /// <summary>
-        /// Checks the current process only. There is no pipe fallback and no elevation check, so a
-        /// key that cannot be opened writable reads as "value does not exist". Exceptions are not
-        /// caught here, and the opened key is never closed.
+        /// Checks the current process only, with no pipe fallback: the key is opened read-only, so
+        /// no elevation is needed. A key that cannot be opened reads as "value does not exist".
+        /// Exceptions are not caught here.
         /// </summary>
         public bool IsRegistryValueExists(RegistryHive regHive, string szKey, string szValue)
         {
             RegistryKey key = null;
             if (regHive == RegistryHive.LocalMachine)
             {
-                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(szKey, true);
+                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(szKey, false);
             }
             else if (regHive == RegistryHive.CurrentUser)
             {
-                key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(szKey, true);
+                key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(szKey, false);
             }
             else if (regHive == RegistryHive.ClassesRoot)
             {
-                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(szKey, true);
+                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(szKey, false);
             }
             else if (regHive == RegistryHive.CurrentConfig)
             {
-                key = Microsoft.Win32.Registry.CurrentConfig.OpenSubKey(szKey, true);
+                key = Microsoft.Win32.Registry.CurrentConfig.OpenSubKey(szKey, false);
             }
             else if (regHive == RegistryHive.Users)
             {
-                key = Microsoft.Win32.Registry.Users.OpenSubKey(szKey, true);
+                key = Microsoft.Win32.Registry.Users.OpenSubKey(szKey, false);
             }
 
 
@@ -518,7 +536,9 @@ namespace comRegistry
             }
 
 
-            return key.GetValue(szValue) != null;
+            bool bExists = key.GetValue(szValue) != null;
+            key.Close();
+            return bExists;
         }
 
         /// <summary>
@@ -577,11 +597,10 @@ namespace comRegistry
                         }
 
                         // Deletes the whole value instead of writing an empty list. Example: ["A"]
-                        // with "a" removed leaves no value at all. The delete result is ignored.
+                        // with "a" removed leaves no value at all.
                         if (szMSZ.Count() == 1)
                         {
-                            MyRegistryDeleteValue(regHive, szKey, szName);
-                            return true;
+                            return MyRegistryDeleteValue(regHive, szKey, szName);
                         }
                     }
 
@@ -612,9 +631,7 @@ namespace comRegistry
                     }
 
                     string[] szArr = szMSZ.ToArray();
-                    // The write result is ignored, so true is returned even when the write failed.
-                    MyRegistrySetValue(regHive, szKey, szName, szArr, RegistryValueKind.MultiString);
-                    bRes = true;
+                    bRes = MyRegistrySetValue(regHive, szKey, szName, szArr, RegistryValueKind.MultiString);
                 }
                 else
                 {
