@@ -595,6 +595,23 @@ typedef struct {
     unsigned long til_or_since, idle, eventMask;
 } XScreenSaverInfo;
 
+/* The one connection to the X server that the calls below share (libX11, loaded at run time);
+ * NULL without the library or a display. Called under g_lock. */
+static void *g_x11;
+
+static void *x_display(void)
+{
+    static int tried;
+    static void *dpy;
+    if (!tried) {
+        tried = 1;
+        g_x11 = dlopen("libX11.so.6", RTLD_NOW | RTLD_LOCAL);
+        void *(*open_display)(const char *) = g_x11 ? (void *(*)(const char *))dlsym(g_x11, "XOpenDisplay") : NULL;
+        dpy = open_display ? open_display(NULL) : NULL;
+    }
+    return dpy;
+}
+
 static uint64_t x_idle_ms(void)
 {
     static int tried;
@@ -604,16 +621,14 @@ static uint64_t x_idle_ms(void)
     static XScreenSaverInfo *info;
     if (!tried) {
         tried = 1;
-        void *x11 = dlopen("libX11.so.6", RTLD_NOW | RTLD_LOCAL);
+        dpy = x_display();
         void *xss = dlopen("libXss.so.1", RTLD_NOW | RTLD_LOCAL);
-        void *(*open_display)(const char *) = x11 ? (void *(*)(const char *))dlsym(x11, "XOpenDisplay") : NULL;
         XScreenSaverInfo *(*alloc_info)(void) = xss ? (XScreenSaverInfo * (*)(void)) dlsym(xss, "XScreenSaverAllocInfo") : NULL;
         int (*query_ext)(void *, int *, int *) = xss ? (int (*)(void *, int *, int *))dlsym(xss, "XScreenSaverQueryExtension") : NULL;
-        root_window = x11 ? (unsigned long (*)(void *))dlsym(x11, "XDefaultRootWindow") : NULL;
+        root_window = g_x11 ? (unsigned long (*)(void *))dlsym(g_x11, "XDefaultRootWindow") : NULL;
         query_info = xss ? (int (*)(void *, unsigned long, XScreenSaverInfo *))dlsym(xss, "XScreenSaverQueryInfo") : NULL;
         int ev, err;
-        if (open_display && alloc_info && query_ext && root_window && query_info &&
-            (dpy = open_display(NULL)) != NULL && query_ext(dpy, &ev, &err))
+        if (dpy && alloc_info && query_ext && root_window && query_info && query_ext(dpy, &ev, &err))
             info = alloc_info();
     }
     if (!info || !query_info(dpy, root_window(dpy), info))
@@ -653,14 +668,12 @@ EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *lpdwProcessId)
     pthread_mutex_lock(&g_lock);
     if (!tried) {
         tried = 1;
-        void *x11 = dlopen("libX11.so.6", RTLD_NOW | RTLD_LOCAL);
         void *xres = dlopen("libXRes.so.1", RTLD_NOW | RTLD_LOCAL);
-        void *(*open_display)(const char *) = x11 ? (void *(*)(const char *))dlsym(x11, "XOpenDisplay") : NULL;
         query_ids = xres ? (int (*)(void *, long, XResClientIdSpec *, long *, XResClientIdValue **))dlsym(xres, "XResQueryClientIds") : NULL;
         client_pid = xres ? (int (*)(XResClientIdValue *))dlsym(xres, "XResGetClientPid") : NULL;
         destroy_ids = xres ? (void (*)(long, XResClientIdValue *))dlsym(xres, "XResClientIdsDestroy") : NULL;
-        if (open_display && query_ids && client_pid && destroy_ids)
-            dpy = open_display(NULL);
+        if (query_ids && client_pid && destroy_ids)
+            dpy = x_display();
     }
     /* A client id of 0 would ask for every client, so no window asks for none. */
     XResClientIdSpec spec = { (unsigned long)(uintptr_t)hWnd, XRES_CLIENT_ID_PID_MASK };
