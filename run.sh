@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 root=$(pwd)
-bin=001_FolderProtect/src/FolderProtect/bin/Debug/net48
+bin=src/FolderProtect/bin/Debug/net48
 if [ ! -f "$bin/FolderProtect.exe" ] || ! command -v mono >/dev/null; then
     bash test.sh --build-only
 fi
