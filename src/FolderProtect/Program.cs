@@ -36,8 +36,8 @@ namespace FolderProtect
             string eventName = "Global\\{3411a9b3-b6ea-46ee-8303-91413aec1d3f}"; // UI 메인프로그램 공통 이벤트 전역
             try
             {
-                // Each enum name is only touched once it is reached. On a runtime that lacks one
-                // of them this can throw, and the fallback then keeps plain Tls.
+                // The setter throws when the runtime does not support one of these protocols, and
+                // the fallback then keeps plain Tls.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
             }
             catch (Exception)
@@ -52,9 +52,9 @@ namespace FolderProtect
             // The pipe name depends on the operating system bitness, not on the bitness of this
             // process, so a 32-bit build on 64-bit Windows still uses the x64 pipe.
             if (clsGlobal.clsGlobal.g_Is64OS) {
-                clsCommon.main.G_PipeName = $"FAcc-Pipe-x64";
+                clsCommon.main.G_PipeName = "FAcc-Pipe-x64";
             } else {
-                clsCommon.main.G_PipeName = $"FAcc-Pipe-x86";
+                clsCommon.main.G_PipeName = "FAcc-Pipe-x86";
             }
 
             var global = new clsGlobal.clsGlobal();
@@ -65,7 +65,7 @@ namespace FolderProtect
 
             var pipe = new clsPIPE.Main();
             clsLog.main log = new clsLog.main();
-            log.WriteLogFile(string.Format($"Version: Full name=[{clsGlobal.clsGlobal.g_ver_FullName}], PlatForm=[{clsGlobal.clsGlobal.g_ver_Platform}], MajorNo=[{clsGlobal.clsGlobal.g_ver_VersionMajor}], MinorNo=[{clsGlobal.clsGlobal.g_ver_VersionMinor}], ServicePack=[{clsGlobal.clsGlobal.g_ver_ServicePack}], Version=[{clsGlobal.clsGlobal.g_ver_Version}]"), clsLog.main.LogType.Information);
+            log.WriteLogFile($"Version: Full name=[{clsGlobal.clsGlobal.g_ver_FullName}], PlatForm=[{clsGlobal.clsGlobal.g_ver_Platform}], MajorNo=[{clsGlobal.clsGlobal.g_ver_VersionMajor}], MinorNo=[{clsGlobal.clsGlobal.g_ver_VersionMinor}], ServicePack=[{clsGlobal.clsGlobal.g_ver_ServicePack}], Version=[{clsGlobal.clsGlobal.g_ver_Version}]", clsLog.main.LogType.Information);
 
             log.WriteLogFile("Is Pipe loaded (FIntServ) ?", clsLog.main.LogType.Information);
             // This polls the background service pipe up to 21 times (retry 0 through 20), each
@@ -73,7 +73,7 @@ namespace FolderProtect
             // startup goes on anyway after the last retry.
             for (int retry = 0; retry <= 20; retry++)
             {
-                string szCmd = $"[StartPipe]";
+                string szCmd = "[StartPipe]";
                 string szResult = "";
                 List<string> lstResult = new List<string>();
                 if (pipe.SendMessageToPipe(clsCommon.main.G_PipeName, 1000, szCmd, ref szResult, ref lstResult)) {
@@ -106,7 +106,7 @@ namespace FolderProtect
                 clsCommon.main common = new clsCommon.main();
                 common.CloseApplication(clsGlobal.clsGlobal.g_SplashClassName);
                 common.KillProcess(clsGlobal.clsGlobal.g_StartupProcessName);
-                Trace.WriteLine($"Exception when fast user switching...");
+                Trace.WriteLine("Exception when fast user switching...");
 
                 string runningAccount = GetApplicationAccountName(clsGlobal.clsGlobal.g_ProcessName);
                 string currentAccount = Environment.UserName;
@@ -116,7 +116,7 @@ namespace FolderProtect
                 return;
             }
 
-            // 프로그램이 이미 행성에 수행 중이면...
+            // 프로그램이 이미 수행 중이면...
             if (appCreated == false) {
                 clsCommon.main common = new clsCommon.main();
                 common.CloseApplication(clsGlobal.clsGlobal.g_SplashClassName);
@@ -129,12 +129,12 @@ namespace FolderProtect
                 // or the session query fails. In that case the comparison fails and the
                 // switch-user message is shown with an empty name.
                 if (runningAccount.Equals(currentAccount, StringComparison.InvariantCultureIgnoreCase)) {
-                    Trace.WriteLine($"happen when already event is existed..");
+                    Trace.WriteLine("happen when already event is existed..");
                     common.ShowMyMessage(clsLang.clsLang.msg_already_running, MessageBoxButtons.OK, clsCommon.main.MessageType.Notify, 10);
                     return;
                 }
                 else {
-                    Trace.WriteLine($"happen when already event is existed..(another account)");
+                    Trace.WriteLine("happen when already event is existed..(another account)");
                     string msg = string.Format(clsLang.clsLang.msg_switch_user, runningAccount);
                     common.ShowMyMessage(msg, MessageBoxButtons.OK, clsCommon.main.MessageType.Notify, 10);
                     return;
@@ -165,7 +165,7 @@ namespace FolderProtect
                 }
             }
 
-            Trace.WriteLine($"[F-Media] Is Current 64 O/S ? ={clsGlobal.clsGlobal.g_Is64OS.ToString()}");
+            Trace.WriteLine($"[F-Media] Is Current 64 O/S ? ={clsGlobal.clsGlobal.g_Is64OS}");
             var register = new clsRegister.clsRegister();
             bool isRegisted = register.CheckRegisterProduct();
             if (isRegisted == false)
@@ -217,8 +217,7 @@ namespace FolderProtect
         /// </summary>
         private static string GetApplicationAccountName(string szProcessName)
         {
-            var currentProcess = System.Diagnostics.Process.GetCurrentProcess();
-            int iFAmediaProcessId = currentProcess.Id;
+            int iFAmediaProcessId = System.Diagnostics.Process.GetCurrentProcess().Id;
 
             try
             {
