@@ -151,26 +151,26 @@ namespace FolderProtect
             dateFrom.Value = DateTime.Today.AddMonths(-3);
             dateTo.Value = DateTime.Today;
 
-            // These index-based settings assume each grid's column order from the designer;
-            // reordering columns there changes what is hidden, locked or sized here.
-            gridViewLog.Columns[0].ReadOnly = true;
-            gridViewLog.Columns[1].ReadOnly = true;
-            gridViewLog.Columns[2].ReadOnly = true;
-            gridViewLog.Columns[3].ReadOnly = true;
-            gridViewLog.Columns[4].ReadOnly = true;
-            gridViewLog.Columns[5].ReadOnly = true;
-            gridViewLog.Columns[0].Width = 155;
-            gridViewLog.Columns[1].Width = 155;
-            gridViewLog.Columns[2].Width = 84;
-            gridViewLog.Columns[3].Width = 140;
-            gridViewLog.Columns[4].Width = 137;
-            gridViewLog.Columns[5].Width = 344;
+            // The column enums follow each grid's column order from the designer; reordering
+            // columns there changes what is hidden, locked or sized here.
+            gridViewLog.Columns[(int)ViewLog_Idx.RowID].ReadOnly = true;
+            gridViewLog.Columns[(int)ViewLog_Idx.TypeCode].ReadOnly = true;
+            gridViewLog.Columns[(int)ViewLog_Idx.TypeName].ReadOnly = true;
+            gridViewLog.Columns[(int)ViewLog_Idx.Date].ReadOnly = true;
+            gridViewLog.Columns[(int)ViewLog_Idx.ProcessName].ReadOnly = true;
+            gridViewLog.Columns[(int)ViewLog_Idx.ProcessPath].ReadOnly = true;
+            gridViewLog.Columns[(int)ViewLog_Idx.RowID].Width = 155;
+            gridViewLog.Columns[(int)ViewLog_Idx.TypeCode].Width = 155;
+            gridViewLog.Columns[(int)ViewLog_Idx.TypeName].Width = 84;
+            gridViewLog.Columns[(int)ViewLog_Idx.Date].Width = 140;
+            gridViewLog.Columns[(int)ViewLog_Idx.ProcessName].Width = 137;
+            gridViewLog.Columns[(int)ViewLog_Idx.ProcessPath].Width = 344;
 
-            // Columns 0 and 1 stay loaded but hidden; column 3 shows its date and time in short
-            // form.
-            gridViewLog.Columns[0].IsVisible = false;
-            gridViewLog.Columns[1].IsVisible = false;
-            gridViewLog.Columns[3].FormatString = "{0:d} {0:t}";
+            // The row id and type code columns stay loaded but hidden; the date column shows its
+            // date and time in short form.
+            gridViewLog.Columns[(int)ViewLog_Idx.RowID].IsVisible = false;
+            gridViewLog.Columns[(int)ViewLog_Idx.TypeCode].IsVisible = false;
+            gridViewLog.Columns[(int)ViewLog_Idx.Date].FormatString = "{0:d} {0:t}";
 
             gridViewLog.TableElement.TableHeaderHeight = clsGlobal.clsGlobal.g_RowHeaderHeight_medium;
             gridViewLog.TableElement.RowHeight = clsGlobal.clsGlobal.g_RowHeight_medium;
@@ -180,28 +180,28 @@ namespace FolderProtect
             gridViewLog.AllowDeleteRow = false;
             gridViewLog.AllowColumnReorder = false;
 
-            // Only column 1 of the built-in rules can be edited, and it is pinned so it stays in
-            // view while scrolling sideways.
-            gridPreDefined.Columns[1].ReadOnly = false;
-            gridPreDefined.Columns[2].ReadOnly = true;
-            gridPreDefined.Columns[3].ReadOnly = true;
-            gridPreDefined.Columns[4].ReadOnly = true;
-            gridPreDefined.Columns[5].ReadOnly = true;
-            gridPreDefined.Columns[6].ReadOnly = true;
+            // Only the Apply column of the built-in rules can be edited, and it is pinned so it
+            // stays in view while scrolling sideways.
+            gridPreDefined.Columns[(int)PreDefined_Idx.Apply].ReadOnly = false;
+            gridPreDefined.Columns[(int)PreDefined_Idx.TypeCode].ReadOnly = true;
+            gridPreDefined.Columns[(int)PreDefined_Idx.TypeName].ReadOnly = true;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Name].ReadOnly = true;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Description].ReadOnly = true;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Language].ReadOnly = true;
 
-            gridPreDefined.Columns[0].IsVisible = false;
-            gridPreDefined.Columns[2].IsVisible = false;
-            gridPreDefined.Columns[4].IsVisible = false;
-            gridPreDefined.Columns[6].IsVisible = false;
+            gridPreDefined.Columns[(int)PreDefined_Idx.SeqNo].IsVisible = false;
+            gridPreDefined.Columns[(int)PreDefined_Idx.TypeCode].IsVisible = false;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Name].IsVisible = false;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Language].IsVisible = false;
 
-            gridPreDefined.Columns[1].Width = 89;
-            gridPreDefined.Columns[2].Width = 50;
-            gridPreDefined.Columns[3].Width = 106;
-            gridPreDefined.Columns[4].Width = 50;
-            gridPreDefined.Columns[5].Width = 527;
-            gridPreDefined.Columns[6].Width = 50;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Apply].Width = 89;
+            gridPreDefined.Columns[(int)PreDefined_Idx.TypeCode].Width = 50;
+            gridPreDefined.Columns[(int)PreDefined_Idx.TypeName].Width = 106;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Name].Width = 50;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Description].Width = 527;
+            gridPreDefined.Columns[(int)PreDefined_Idx.Language].Width = 50;
 
-            gridPreDefined.MasterTemplate.Columns[1].IsPinned = true;
+            gridPreDefined.MasterTemplate.Columns[(int)PreDefined_Idx.Apply].IsPinned = true;
             gridPreDefined.MasterTemplate.ShowRowHeaderColumn = false;
             gridPreDefined.TableElement.TableHeaderHeight = clsGlobal.clsGlobal.g_RowHeaderHeight_medium;
             gridPreDefined.TableElement.RowHeight = clsGlobal.clsGlobal.g_RowHeight_medium;
@@ -213,32 +213,32 @@ namespace FolderProtect
             // read-only state.
             ReadDataToPreDefined(true);
 
-            gridUserDefined_allow.Columns[0].ReadOnly = true;
-            gridUserDefined_allow.Columns[1].ReadOnly = true;
-            gridUserDefined_allow.Columns[2].ReadOnly = true;
-            gridUserDefined_allow.Columns[3].ReadOnly = true;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TypeCode].ReadOnly = true;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TypeName].ReadOnly = true;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.Name].ReadOnly = true;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TargetName].ReadOnly = true;
 
-            gridUserDefined_allow.Columns[0].IsVisible = false;
-            gridUserDefined_allow.Columns[3].IsVisible = false;
-            gridUserDefined_allow.Columns[0].Width = 50;
-            gridUserDefined_allow.Columns[1].Width = 115;
-            gridUserDefined_allow.Columns[2].Width = 585;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TypeCode].IsVisible = false;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TargetName].IsVisible = false;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TypeCode].Width = 50;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.TypeName].Width = 115;
+            gridUserDefined_allow.Columns[(int)UserDefined_Idx.Name].Width = 585;
 
             gridUserDefined_allow.TableElement.TableHeaderHeight = clsGlobal.clsGlobal.g_RowHeaderHeight_medium;
             gridUserDefined_allow.TableElement.RowHeight = clsGlobal.clsGlobal.g_RowHeight_medium;
             gridUserDefined_allow.AllowColumnReorder = false;
             ReadDataToUserDefined_allow(true);
 
-            gridUserDefined_disallow.Columns[0].ReadOnly = true;
-            gridUserDefined_disallow.Columns[1].ReadOnly = true;
-            gridUserDefined_disallow.Columns[2].ReadOnly = true;
-            gridUserDefined_disallow.Columns[3].ReadOnly = true;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TypeCode].ReadOnly = true;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TypeName].ReadOnly = true;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.Name].ReadOnly = true;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TargetName].ReadOnly = true;
 
-            gridUserDefined_disallow.Columns[0].IsVisible = false;
-            gridUserDefined_disallow.Columns[3].IsVisible = false;
-            gridUserDefined_disallow.Columns[0].Width = 50;
-            gridUserDefined_disallow.Columns[1].Width = 115;
-            gridUserDefined_disallow.Columns[2].Width = 585;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TypeCode].IsVisible = false;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TargetName].IsVisible = false;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TypeCode].Width = 50;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TypeName].Width = 115;
+            gridUserDefined_disallow.Columns[(int)UserDefined_Idx.Name].Width = 585;
 
             gridUserDefined_disallow.TableElement.TableHeaderHeight = clsGlobal.clsGlobal.g_RowHeaderHeight_medium;
             gridUserDefined_disallow.TableElement.RowHeight = clsGlobal.clsGlobal.g_RowHeight_medium;

@@ -73,22 +73,22 @@ namespace FolderProtect
 			lblLogDeleteInfo_log.Text = clsLang.clsLang.msg_log_delete_info;
             cmdCloseReport_log.Text = clsLang.clsLang.msg_log_hide_part;
 
-			gridViewLog.Columns[2].HeaderText = clsLang.clsLang.msg_explorer_type;
-			gridViewLog.Columns[3].HeaderText = clsLang.clsLang.msg_log_trans_date;
-			gridViewLog.Columns[4].HeaderText = clsLang.clsLang.msg_process;
-			gridViewLog.Columns[5].HeaderText = clsLang.clsLang.msg_process_path;
+			gridViewLog.Columns[(int)ViewLog_Idx.TypeName].HeaderText = clsLang.clsLang.msg_explorer_type;
+			gridViewLog.Columns[(int)ViewLog_Idx.Date].HeaderText = clsLang.clsLang.msg_log_trans_date;
+			gridViewLog.Columns[(int)ViewLog_Idx.ProcessName].HeaderText = clsLang.clsLang.msg_process;
+			gridViewLog.Columns[(int)ViewLog_Idx.ProcessPath].HeaderText = clsLang.clsLang.msg_process_path;
 			
 			// 기본 지정 된 그리드
-			gridPreDefined.Columns[1].HeaderText = clsLang.clsLang.msg_apply;
-			gridPreDefined.Columns[3].HeaderText = clsLang.clsLang.msg_explorer_type;
-			gridPreDefined.Columns[4].HeaderText = clsLang.clsLang.msg_explorer_name;
-			gridPreDefined.Columns[5].HeaderText = clsLang.clsLang.msg_explorer_name;
+			gridPreDefined.Columns[(int)PreDefined_Idx.Apply].HeaderText = clsLang.clsLang.msg_apply;
+			gridPreDefined.Columns[(int)PreDefined_Idx.TypeName].HeaderText = clsLang.clsLang.msg_explorer_type;
+			gridPreDefined.Columns[(int)PreDefined_Idx.Name].HeaderText = clsLang.clsLang.msg_explorer_name;
+			gridPreDefined.Columns[(int)PreDefined_Idx.Description].HeaderText = clsLang.clsLang.msg_explorer_name;
 
 			// 사용자가 편집 가능한 그리드
-			gridUserDefined_allow.Columns[1].HeaderText = clsLang.clsLang.msg_explorer_type;
-			gridUserDefined_allow.Columns[2].HeaderText = clsLang.clsLang.msg_explorer_name;
-			gridUserDefined_disallow.Columns[1].HeaderText = clsLang.clsLang.msg_explorer_type;
-			gridUserDefined_disallow.Columns[2].HeaderText = clsLang.clsLang.msg_explorer_name;
+			gridUserDefined_allow.Columns[(int)UserDefined_Idx.TypeName].HeaderText = clsLang.clsLang.msg_explorer_type;
+			gridUserDefined_allow.Columns[(int)UserDefined_Idx.Name].HeaderText = clsLang.clsLang.msg_explorer_name;
+			gridUserDefined_disallow.Columns[(int)UserDefined_Idx.TypeName].HeaderText = clsLang.clsLang.msg_explorer_type;
+			gridUserDefined_disallow.Columns[(int)UserDefined_Idx.Name].HeaderText = clsLang.clsLang.msg_explorer_name;
 
 			lstBlockControl.Columns[0].HeaderText = clsLang.clsLang.msg_explorer_type;
 			lstBlockControl.Columns[1].HeaderText = clsLang.clsLang.msg_explorer_name;
@@ -181,36 +181,36 @@ namespace FolderProtect
 			// 기본 지정 그리드의 언어 표시 수정
 			if (bFormLoaded == true)
 			{
-				string szTypeCode;
-				string szLanguageCode;
+				string szLanguage;
+				string szDescription;
 
-				szTypeCode = "";
-				szLanguageCode = "";
+				szLanguage = "";
+				szDescription = "";
 
 				int nRow;
 				for (nRow = 0; nRow < gridPreDefined.Rows.Count; nRow++)
 				{
-					szTypeCode = "";
-					szLanguageCode = "";
+					szLanguage = "";
+					szDescription = "";
 
-					szTypeCode = (string)gridPreDefined.Rows[nRow].Cells[6].Value;
+					szLanguage = (string)gridPreDefined.Rows[nRow].Cells[(int)PreDefined_Idx.Language].Value;
 					// Rows are re-translated only after the form has loaded, since before that the
-					// grid has no rows to fix. Cell 6 holds the language code kept from
-					// AddDataToPreDefined, and cell 5 is rewritten from it so descriptions follow
-					// the current language.
-					if (szTypeCode != "")
+					// grid has no rows to fix. The Language cell holds the language key kept from
+					// AddDataToPreDefined, and the Description cell is rewritten from it so
+					// descriptions follow the current language.
+					if (szLanguage != "")
                     {
-						szLanguageCode = ConvertPreDefinedLanguage(szTypeCode);
-						gridPreDefined.Rows[nRow].Cells[5].Value = szLanguageCode;
+						szDescription = ConvertPreDefinedLanguage(szLanguage);
+						gridPreDefined.Rows[nRow].Cells[(int)PreDefined_Idx.Description].Value = szDescription;
                     }
 
-					// Cell 2 keeps the raw type code, so the translated label in cell 3 can be
-					// rebuilt: "C" becomes the company label and any other code becomes the
-					// application label.
-					if ((string)gridPreDefined.Rows[nRow].Cells[2].Value == "C")
-						gridPreDefined.Rows[nRow].Cells[3].Value = c_Type_Company;
+					// The TypeCode cell keeps the raw type code, so the translated label in the
+					// TypeName cell can be rebuilt: "C" becomes the company label and any other code
+					// becomes the application label.
+					if ((string)gridPreDefined.Rows[nRow].Cells[(int)PreDefined_Idx.TypeCode].Value == "C")
+						gridPreDefined.Rows[nRow].Cells[(int)PreDefined_Idx.TypeName].Value = c_Type_Company;
 					else
-						gridPreDefined.Rows[nRow].Cells[3].Value = c_Type_Application;
+						gridPreDefined.Rows[nRow].Cells[(int)PreDefined_Idx.TypeName].Value = c_Type_Application;
 				}
 			}
 
@@ -613,13 +613,13 @@ namespace FolderProtect
 		}
 
 		/// <summary>
-		/// Duplicates are found by the name in column 2 only, so the same name under a different
+		/// Duplicates are found by the Name column only, so the same name under a different
 		/// type is rejected. Returns false on a duplicate and shows a message only when
 		/// isDisplayMessage is set, so bulk adds can stay quiet.
 		/// </summary>
 		private bool AddDataToUserDefined_allow(string szTypeCode, string szName, string szTargetName, bool isDisplayMessage)
 		{
-			if (refComTelerik.IsDuplicateExist(gridUserDefined_allow, 2, szName) == true)
+			if (refComTelerik.IsDuplicateExist(gridUserDefined_allow, (int)UserDefined_Idx.Name, szName) == true)
 			{
 				if (isDisplayMessage == true)
 				{
@@ -649,8 +649,8 @@ namespace FolderProtect
 
 			gridUserDefined_allow.BeginUpdate();
 
-			// Row order is type code, label, name, target. The duplicate check relies on the name
-			// sitting in column 2.
+			// Row order is type code, label, name, target, as in UserDefined_Idx; the duplicate
+			// check reads the Name column.
 			gridUserDefined_allow.Rows.Add(szTypeCode, szType, szName, szTargetName);
 
 			gridUserDefined_allow.EndUpdate();
@@ -664,7 +664,7 @@ namespace FolderProtect
 		/// </summary>
 		private bool AddDataToUserDefined_disallow(string szTypeCode, string szName, string szTargetName, bool isDisplayMessage)
 		{
-			if (refComTelerik.IsDuplicateExist(gridUserDefined_disallow, 2, szName) == true)
+			if (refComTelerik.IsDuplicateExist(gridUserDefined_disallow, (int)UserDefined_Idx.Name, szName) == true)
 			{
 				if (isDisplayMessage == true)
 				{

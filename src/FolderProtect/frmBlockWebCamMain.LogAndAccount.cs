@@ -301,8 +301,8 @@ namespace FolderProtect
                 {
                     if (gridViewLog.Rows[i].IsSelected == true)
                     {
-                        // Cell 0 holds the tb_history rowid of the log entry, as a string.
-                        string strData = (string)gridViewLog.Rows[i].Cells[0].Value;
+                        // The RowID cell holds the tb_history rowid of the log entry, as a string.
+                        string strData = (string)gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.RowID].Value;
                         SQLiteCommand objCommand = new SQLiteCommand("delete from tb_history where rowid = @rowid", clsSQLite.clsSQLite.sql_conn);
                         objCommand.Parameters.AddWithValue("@rowid", strData);
                         objCommand.ExecuteNonQuery();
@@ -381,21 +381,21 @@ namespace FolderProtect
                 DataSet objDataSet = new DataSet();
                 objDataSet.Tables.Add(strSheetName);
 
-                // Exports columns 2 to 5 only; columns 0 (rowid) and 1 (status) are left out.
-                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[2].HeaderText);
-                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[3].HeaderText);
-                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[4].HeaderText);
-                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[5].HeaderText);
+                // Exports the TypeName to ProcessPath columns only; RowID and TypeCode (status) are left out.
+                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.TypeName].HeaderText);
+                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.Date].HeaderText);
+                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.ProcessName].HeaderText);
+                objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.ProcessPath].HeaderText);
 
                 // One array is reused per row; DataTable.Rows.Add copies the values, so
                 // overwriting it next time round is fine.
                 string[] columnValueArray = new string[4];
                 for (int i = 0; i < gridViewLog.Rows.Count; i++)
                 {
-                    columnValueArray[0] = gridViewLog.Rows[i].Cells[2].Value.ToString();
-                    columnValueArray[1] = gridViewLog.Rows[i].Cells[3].Value.ToString();
-                    columnValueArray[2] = (string)gridViewLog.Rows[i].Cells[4].Value;
-                    columnValueArray[3] = (string)gridViewLog.Rows[i].Cells[5].Value;
+                    columnValueArray[0] = gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.TypeName].Value.ToString();
+                    columnValueArray[1] = gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.Date].Value.ToString();
+                    columnValueArray[2] = (string)gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.ProcessName].Value;
+                    columnValueArray[3] = (string)gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.ProcessPath].Value;
                     objDataSet.Tables[strSheetName].Rows.Add(columnValueArray);
                 }
                 ExportToExcel.CreateExcelFile.CreateExcelDocument(objDataSet, strFileName);
@@ -453,10 +453,10 @@ namespace FolderProtect
                     for (int i = 0; i < gridViewLog.Rows.Count; i++)
                     {
                         string strRowValue;
-                        strRowValue = gridViewLog.Rows[i].Cells[2].Value.ToString();
-                        strRowValue = strRowValue + "\t" + gridViewLog.Rows[i].Cells[3].Value.ToString();
-                        strRowValue = strRowValue + "\t" + (string)gridViewLog.Rows[i].Cells[4].Value;
-                        strRowValue = strRowValue + "\t" + (string)gridViewLog.Rows[i].Cells[5].Value;
+                        strRowValue = gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.TypeName].Value.ToString();
+                        strRowValue = strRowValue + "\t" + gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.Date].Value.ToString();
+                        strRowValue = strRowValue + "\t" + (string)gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.ProcessName].Value;
+                        strRowValue = strRowValue + "\t" + (string)gridViewLog.Rows[i].Cells[(int)ViewLog_Idx.ProcessPath].Value;
                         objStreamWriter.WriteLine(strRowValue);
                     }
                 }
@@ -501,9 +501,9 @@ namespace FolderProtect
 
             if (e.CellElement.RowInfo is GridViewDataRowInfo)
             {
-                // Column 1 holds the status; any value other than "A" is drawn in the block
+                // The TypeCode column holds the status; any value other than "A" is drawn in the block
                 // colour.
-                string strStatus = (string)e.CellElement.RowInfo.Cells[1].Value;
+                string strStatus = (string)e.CellElement.RowInfo.Cells[(int)ViewLog_Idx.TypeCode].Value;
                 if (strStatus != "A")
                 {
 

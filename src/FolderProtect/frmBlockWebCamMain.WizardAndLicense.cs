@@ -105,8 +105,8 @@ namespace FolderProtect
                 foreach (GridViewRowInfo row in gridPreDefined.Rows)
                 {
                     SQLiteCommand cmd = new SQLiteCommand("update tb_predefined_process set apply = @apply where seqno = @seqno", clsSQLite.clsSQLite.sql_conn, tran);
-                    cmd.Parameters.AddWithValue("@apply", Convert.ToBoolean(row.Cells[1].Value) ? 1 : 0);
-                    cmd.Parameters.AddWithValue("@seqno", Convert.ToInt32(row.Cells[0].Value));
+                    cmd.Parameters.AddWithValue("@apply", Convert.ToBoolean(row.Cells[(int)PreDefined_Idx.Apply].Value) ? 1 : 0);
+                    cmd.Parameters.AddWithValue("@seqno", Convert.ToInt32(row.Cells[(int)PreDefined_Idx.SeqNo].Value));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -138,9 +138,9 @@ namespace FolderProtect
                 SQLiteCommand cmd = new SQLiteCommand("insert into tb_userdefined_process (seqno, allowtype, kind, name, targetname) values (@seqno, @allowtype, @kind, @name, @targetname)", clsSQLite.clsSQLite.sql_conn, tran);
                 cmd.Parameters.AddWithValue("@seqno", i + 1);
                 cmd.Parameters.AddWithValue("@allowtype", szAllowType);
-                cmd.Parameters.AddWithValue("@kind", (string)grid.Rows[i].Cells[0].Value);
-                cmd.Parameters.AddWithValue("@name", (string)grid.Rows[i].Cells[2].Value);
-                cmd.Parameters.AddWithValue("@targetname", (string)grid.Rows[i].Cells[3].Value);
+                cmd.Parameters.AddWithValue("@kind", (string)grid.Rows[i].Cells[(int)UserDefined_Idx.TypeCode].Value);
+                cmd.Parameters.AddWithValue("@name", (string)grid.Rows[i].Cells[(int)UserDefined_Idx.Name].Value);
+                cmd.Parameters.AddWithValue("@targetname", (string)grid.Rows[i].Cells[(int)UserDefined_Idx.TargetName].Value);
                 cmd.ExecuteNonQuery();
             }
         }
