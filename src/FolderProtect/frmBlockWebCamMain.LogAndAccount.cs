@@ -34,7 +34,6 @@ namespace FolderProtect
             foreach (var fileName in e.Files) // e.Files is IEnumerable<string> objects (containing all file names).
             {
                 string outFileFolderName = "";
-                string strFileFolderName = "";
                 string fileOrFolder = fileName;
                 // Stops at once if the path is too long.
                 if (!refCommon.checkTooLongFile(this, fileName, true))
@@ -99,28 +98,28 @@ namespace FolderProtect
                     (refComFile.IsFileOrFolder(outFileFolderName) == clsComFile.main.FileFolderType.Drive))
                 {
                     // Normal folder or file
-                    clsComFile.main.FileFolderType p_FileFolderType;
+                    clsComFile.main.FileFolderType dwFileFolderType;
 
                     if (refComFile.IsFileOrFolder(outFileFolderName) == clsComFile.main.FileFolderType.File)
                     {
-                        p_FileFolderType = clsComFile.main.FileFolderType.File;
+                        dwFileFolderType = clsComFile.main.FileFolderType.File;
                     }
                     else if (refComFile.IsFileOrFolder(outFileFolderName) == clsComFile.main.FileFolderType.Folder)
                     {
-                        p_FileFolderType = clsComFile.main.FileFolderType.Folder;
+                        dwFileFolderType = clsComFile.main.FileFolderType.Folder;
                     }
                     else if (refComFile.IsFileOrFolder(outFileFolderName) == clsComFile.main.FileFolderType.Drive)
                     {
-                        p_FileFolderType = clsComFile.main.FileFolderType.Drive;
+                        dwFileFolderType = clsComFile.main.FileFolderType.Drive;
                     }
                     else
                     {
-                        p_FileFolderType = clsComFile.main.FileFolderType.File; // Not executed
+                        dwFileFolderType = clsComFile.main.FileFolderType.File; // Not executed
                     }
 
                     // On success the last row, which holds the new entry, is scrolled to and made
                     // current.
-                    if (DecideUserDefined(p_FileFolderType, clsCommon.main.ActionType.disallow, fileOrFolder, outFileFolderName))
+                    if (DecideUserDefined(dwFileFolderType, clsCommon.main.ActionType.disallow, fileOrFolder, outFileFolderName))
                     {
                         if (gridUserDefined_disallow.Rows.Count > 0)
                         {
@@ -489,7 +488,7 @@ namespace FolderProtect
             if (e.CellElement is Telerik.WinControls.UI.GridRowHeaderCellElement && e.Row is GridViewDataRowInfo)
             {
                 // Row header shows a 1-based row number.
-                e.CellElement.Text = ((int)(e.CellElement.RowIndex + 1)).ToString();
+                e.CellElement.Text = (e.CellElement.RowIndex + 1).ToString();
                 e.CellElement.TextImageRelation = TextImageRelation.ImageBeforeText;
             }
             else
@@ -673,14 +672,13 @@ namespace FolderProtect
                 StringBuilder strNotShownAgainValue = new StringBuilder(1024);
                 // The notice about starting minimized appears unless NotShownAgain is "1", and
                 // never twice, since it is looked up by tag first.
-                clsCommon.main.GetPrivateProfileString("Option", "NotShownAgain", "0", strNotShownAgainValue, (int)strNotShownAgainValue.Capacity, strIniFileFullPathFileName);
+                clsCommon.main.GetPrivateProfileString("Option", "NotShownAgain", "0", strNotShownAgainValue, strNotShownAgainValue.Capacity, strIniFileFullPathFileName);
                 if (strNotShownAgainValue.ToString() != "1")
                 {
                     // Check if it is already shown
                     if (refCommon.GetFormWithTag("frmModelessNotify", clsGlobal.clsGlobal.tag_Notify_WM_RunWith_LogOff) == null)
                     {
-                        var childform2 = new frmModelessNotify(clsLang.clsLang.msg_product_block_webcam, clsLang.clsLang.msg_app_start_minimized, clsLang.clsLang.msg_not_shown_again, clsGlobal.clsGlobal.tag_Notify_WM_RunWith_LogOff);
-                        childform2.Show();
+                        new frmModelessNotify(clsLang.clsLang.msg_product_block_webcam, clsLang.clsLang.msg_app_start_minimized, clsLang.clsLang.msg_not_shown_again, clsGlobal.clsGlobal.tag_Notify_WM_RunWith_LogOff).Show();
                     }
                 }
             }
@@ -688,9 +686,9 @@ namespace FolderProtect
             // < 설정값 불러오기 >***********************************************
 
             // 로그 보이기 유무
-            string strIniFolder = clsGlobal.clsGlobal.g_ProgramDataProdFolder + "\\" + "Option.ini";
+            string strIniFileName = clsGlobal.clsGlobal.g_ProgramDataProdFolder + "\\" + "Option.ini";
             StringBuilder sbHideLogInfo_log = new StringBuilder(32);
-            clsCommon.main.GetPrivateProfileString("Option", "HideLogInfo_Log", "0", sbHideLogInfo_log, sbHideLogInfo_log.Capacity, strIniFolder);
+            clsCommon.main.GetPrivateProfileString("Option", "HideLogInfo_Log", "0", sbHideLogInfo_log, sbHideLogInfo_log.Capacity, strIniFileName);
             if (sbHideLogInfo_log.ToString() == "1")
             {
                 panReportMain_log.Visible = false;
@@ -699,7 +697,7 @@ namespace FolderProtect
 
             // The same buffer is reused, so it is emptied before the second INI read.
             if (sbHideLogInfo_log.Length > 0) { sbHideLogInfo_log.Remove(0, sbHideLogInfo_log.Length); }
-            clsCommon.main.GetPrivateProfileString("Option", "HideLogInfo_Allowed", "0", sbHideLogInfo_log, sbHideLogInfo_log.Capacity, strIniFolder);
+            clsCommon.main.GetPrivateProfileString("Option", "HideLogInfo_Allowed", "0", sbHideLogInfo_log, sbHideLogInfo_log.Capacity, strIniFileName);
             if (sbHideLogInfo_log.ToString() == "1")
             {
                 pan00_Middle_01.Visible = false;

@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 using Telerik.WinControls.UI;
 using System.ServiceProcess;
 
-using System.Drawing;           // Drawing2D
+using System.Drawing;
 using System.Data.SQLite;
 
 namespace FolderProtect
@@ -169,7 +169,7 @@ namespace FolderProtect
         }
 
 
-        private void IsOptionsChanged()
+        private void CheckOptionsChanged()
         {
             if ((chkAutoRun.Checked == mainOption.bAutoRun) &&
                 (chkUsingIdleTime.Checked == mainOption.bUsingIdleTime) && ((int)intIdleTime.Value == mainOption.iIdleTime) &&
@@ -314,7 +314,7 @@ namespace FolderProtect
             this.Close();
         }
 
-        // Implementation of Process protect process close by Uninstall
+        // IMyWebCamCloseInterface: the pipe server closes the window for an uninstall
         public void CloseByUninstall()
         {
             this.Invoke(new MethodInvoker(() =>
@@ -371,21 +371,21 @@ namespace FolderProtect
 
         private void DisplayBlockAlert(string szProcess)
         {
-            RadDesktopAlert radDesktopAlert1 = new RadDesktopAlert();
+            RadDesktopAlert alert = new RadDesktopAlert();
 
-            radDesktopAlert1.ThemeName = "TelerikMetro";
+            alert.ThemeName = "TelerikMetro";
 
-            radDesktopAlert1.CaptionText = clsLang.clsLang.msg_item_block_webcam;
-            radDesktopAlert1.ContentText = clsLang.clsLang.msg_process + ":" + szProcess;
-            radDesktopAlert1.FixedSize = new Size(300, 100);
-            radDesktopAlert1.Popup.AlertElement.BackColor = Color.FromArgb(255, 128, 128);
-            radDesktopAlert1.Opacity = 0.9f;
-            radDesktopAlert1.AutoCloseDelay = 5;
-            radDesktopAlert1.ShowOptionsButton = false;
-            radDesktopAlert1.ShowPinButton = false;
-            radDesktopAlert1.PopupAnimationDirection = RadDirection.Up;
+            alert.CaptionText = clsLang.clsLang.msg_item_block_webcam;
+            alert.ContentText = clsLang.clsLang.msg_process + ":" + szProcess;
+            alert.FixedSize = new Size(300, 100);
+            alert.Popup.AlertElement.BackColor = Color.FromArgb(255, 128, 128);
+            alert.Opacity = 0.9f;
+            alert.AutoCloseDelay = 5;
+            alert.ShowOptionsButton = false;
+            alert.ShowPinButton = false;
+            alert.PopupAnimationDirection = RadDirection.Up;
 
-            radDesktopAlert1.Show();
+            alert.Show();
         }
 
         protected override void WndProc(ref Message m)
@@ -555,7 +555,7 @@ namespace FolderProtect
 
         private void chkAutoRun_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            IsOptionsChanged();
+            CheckOptionsChanged();
 
         }
 
@@ -563,39 +563,39 @@ namespace FolderProtect
         {
             refCommon.EnableDisableControlOfCheckBoxPlusOneControl(chkUsingIdleTime, intIdleTime);
 
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
         private void chkUsingHotKey_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
             refCommon.EnableDisableControlOfHotKey(chkUsingHotKey, chkCtrl, chkAlt, chkShift, cboHotKey);
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
         private void chkCtrl_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
         private void chkAlt_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
         private void chkShift_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
         private void intIdleTime_ValueChanged(object sender, EventArgs e)
         {
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
 
         private void cboHotKey_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
-            IsOptionsChanged();
+            CheckOptionsChanged();
         }
 
         private void InitializeWebCamPopupString()

@@ -26,8 +26,8 @@ namespace FolderProtect
 			if (refSQLite.IsConnectionDB(true) == false)
 				return;
 
-			Int32 iAllow_Webcam = 0;
-			Int32 iAllow_Microphone = 0;
+			Int32 iBlockWebcam = 0;
+			Int32 iBlockMicrophone = 0;
 			Int32 iDisplayPopup = 0;
 			Int32 iDenyPopup = 0;
 			Int32 iKillProcess = 0;
@@ -42,8 +42,8 @@ namespace FolderProtect
 				// The cast requires the column to come back as a 32-bit integer; any other stored
 				// type throws here. When several rows exist the last one wins, and an empty table
 				// leaves every flag at 0, which shows everything as deactivated.
-				iAllow_Webcam = (Int32)dr["start_webcam"];
-				iAllow_Microphone = (Int32)dr["start_microphone"];
+				iBlockWebcam = (Int32)dr["start_webcam"];
+				iBlockMicrophone = (Int32)dr["start_microphone"];
 				iDisplayPopup = (Int32)dr["display_popup"];
 				iDenyPopup = (Int32)dr["deny_popup"];
 				iKillProcess = (Int32)dr["kill_process"];
@@ -51,7 +51,7 @@ namespace FolderProtect
 			dr.Close();
 
 			// block webcam
-			if (iAllow_Webcam == 1)
+			if (iBlockWebcam == 1)
 			{
 				chkBlockWebCam.Value = true;
 				chkBlockWebCam_Current.Value = true;
@@ -72,7 +72,7 @@ namespace FolderProtect
 				mainOption.bBlockWebCam = chkBlockWebCam.Value;
 			}
 			// block microphone
-			if (iAllow_Microphone == 1)
+			if (iBlockMicrophone == 1)
 			{
 				chkBlockMicrophone.Value = true;
 				chkBlockMicrophone_Current.Value = true;
@@ -259,8 +259,7 @@ namespace FolderProtect
 				name = dr["name"].ToString();
 				targetname = dr["targetname"].ToString();
 
-				// The final false marks the row as loaded from storage rather than newly added by
-				// the user.
+				// The final false (isDisplayMessage) keeps a duplicate row quiet while loading.
 				AddDataToUserDefined_allow(type, name, targetname, false);
 
 				if (isUpdateBuffer == true)
@@ -809,7 +808,7 @@ namespace FolderProtect
 			}
 		}//private void mainPage_SelectedPageChanged(object sender, EventArgs e)
 
-		private bool DecideUserDefined(clsComFile.main.FileFolderType dwFileFolderType, clsCommon.main.ActionType isallow, string szFile, string szTargetFile)
+		private bool DecideUserDefined(clsComFile.main.FileFolderType dwFileFolderType, clsCommon.main.ActionType dwActionType, string szFile, string szTargetFile)
 		{
 			string szFileOrAppName = "";
 			Int32 iFileOrAppTime = 0;
@@ -843,7 +842,7 @@ namespace FolderProtect
 					szFileOrAppType = "A";
 				}
 
-				if (isallow == clsCommon.main.ActionType.allow)
+				if (dwActionType == clsCommon.main.ActionType.allow)
 				{
 					AddDataToUserDefined_allow(szFileOrAppType, szFile, szTargetFile, true);
 				}
@@ -876,7 +875,7 @@ namespace FolderProtect
 				ShadowTransForm.Show();
 			}
 
-			frmSelectExe frmSelect_exe = new frmSelectExe(this, isallow, szFile, szFileOrAppName);
+			frmSelectExe frmSelect_exe = new frmSelectExe(this, dwActionType, szFile, szFileOrAppName);
 			DialogResult ans = frmSelect_exe.ShowDialog();
 
 			if (isAlreadyShadowForm == false)
@@ -892,7 +891,7 @@ namespace FolderProtect
 			// Anything else adds nothing and returns false.
 			if (ans == DialogResult.OK)
 			{
-				if (isallow == clsCommon.main.ActionType.allow)
+				if (dwActionType == clsCommon.main.ActionType.allow)
 				{
 					AddDataToUserDefined_allow("A", szFile, szTargetFile, true);
 				}
@@ -904,7 +903,7 @@ namespace FolderProtect
 			}
 			else if (ans == DialogResult.Yes)
 			{
-				if (isallow == clsCommon.main.ActionType.allow)
+				if (dwActionType == clsCommon.main.ActionType.allow)
 				{
 					AddDataToUserDefined_allow("C", szFileOrAppName, szFileOrAppName, true);
 				}

@@ -11,7 +11,8 @@ namespace FolderProtect
     public partial class frmBlockWebCamMain : RadForm, IMyWebCamCloseInterface
     {
         /// <summary>
-        /// An overlay shown behind a message box; RestoreWindow closes it with the shadow form.
+        /// An overlay behind a message box; nothing opens one at present, and RestoreWindow closes it
+        /// with the shadow form when one is open.
         /// </summary>
         private Form MessageBoxTransForm;
 
@@ -252,7 +253,8 @@ namespace FolderProtect
         }
 
         /// <summary>
-        /// One clsRegister for every tick of tmrCheckRegisterUntilSuccess, so that its try count goes up.
+        /// One clsRegister shared by every tick of tmrCheckRegisterUntilSuccess, so that its try count
+        /// goes up.
         /// </summary>
         private readonly clsRegister.clsRegister refRetryRegister = new clsRegister.clsRegister();
 

@@ -27,15 +27,14 @@ namespace FolderProtect
         private const string g_delimeter = "\t\t\t";
 
         /// <summary>
-        /// These strings name the two kinds of policy entry, pre-defined and user-defined. They
-        /// must match the text stored in or compared against list items.
+        /// These strings name the two kinds of policy entry, pre-defined and user-defined.
         /// </summary>
         private const string c_Type_PreDefined = "Pre-Defined";
         private const string c_Type_UserDefined = "User-Defined";
 
         /// <summary>
         /// GetLastInputInfo returns the time of the last keyboard or mouse input in the session.
-        /// That tick is what idle-time blocking compares against the minutes in intIdleTime.
+        /// That tick is what idle-time blocking compares against the minutes in mainOption.iIdleTime.
         /// </summary>
         [DllImport("User32.dll")]
         private static extern bool GetLastInputInfo(ref LASTINPUTINFO plii);
@@ -101,8 +100,8 @@ namespace FolderProtect
         private bool bErrorForceStopByDriver = false;
 
         /// <summary>
-        /// This is the tag put in front of general log lines, built from the product name.
-        /// L_WebCamCallback tags lines that come from the webcam callback path.
+        /// These two tags begin each policy key that ApplyLocking hands to the registry driver:
+        /// the product name, then the webcam callback marker.
         /// </summary>
         private string L_Division = "[" + clsGlobal.clsGlobal.g_ProductName + "]";
 
@@ -125,13 +124,13 @@ namespace FolderProtect
         private bool bIsMenuWaiting = false;
 
         /// <summary>
-        /// This button element is placed in the form's title bar by SetToolbarFrame.
+        /// This button element is placed in the form's title bar by InitializeStep.
         /// </summary>
         private Telerik.WinControls.UI.RadButtonElement TraybarButton = new Telerik.WinControls.UI.RadButtonElement();
 
         /// <summary>
-        /// A second form used to draw a shadow or overlay around this window. Its lifetime is tied
-        /// to this form.
+        /// A second form laid over this window while one of its dialogs is open; it is closed and
+        /// set to null when the dialog returns.
         /// </summary>
         private Form ShadowTransForm;
 
@@ -366,8 +365,8 @@ namespace FolderProtect
             }
         }
         /// <summary>
-        /// This dialog for adding allowed webcam entries is created on demand and kept here. It
-        /// stays null until it is first opened.
+        /// The dialog for adding allow-list or block-list entries, created anew by each click of
+        /// cmdAddItems or cmdAddItems_DA. It stays null until it is first opened.
         /// </summary>
         private frmFolderOrUser frmAddAllowedCam = null;
 

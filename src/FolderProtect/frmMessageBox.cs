@@ -61,9 +61,9 @@ namespace FolderProtect {
         /// </summary>
         private void frmMessageBox_Load(object sender, EventArgs e) {
             const int iMargin = 24;
-            Size szText = TextRenderer.MeasureText(lblMessage.Text, lblMessage.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak);
-            int iTextHeight = Math.Min(Math.Max(szText.Height, picIcon.Height), Screen.PrimaryScreen.WorkingArea.Height * 2 / 3);
-            lblMessage.Size = new Size(szText.Width + 8, iTextHeight);
+            Size sizeText = TextRenderer.MeasureText(lblMessage.Text, lblMessage.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak);
+            int iTextHeight = Math.Min(Math.Max(sizeText.Height, picIcon.Height), Screen.PrimaryScreen.WorkingArea.Height * 2 / 3);
+            lblMessage.Size = new Size(sizeText.Width + 8, iTextHeight);
 
             int iButtonsWidth = buttons.Sum(b => b.Width) + 16 * (buttons.Length - 1);
             int iWidth = Math.Max(Math.Max(lblMessage.Right + iMargin, iButtonsWidth + 2 * iMargin), 320);
