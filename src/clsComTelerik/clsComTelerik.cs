@@ -66,7 +66,7 @@ namespace clsComTelerik
                         bool bIsDisplayMessage,
                         string szText)
         {
-            clsCommon.main ClsCommon = new clsCommon.main();
+            clsCommon.main refCommon = new clsCommon.main();
 
             for (int iIndex = 0; iIndex < gridControl.Rows.Count; iIndex++)
             {
@@ -77,7 +77,7 @@ namespace clsComTelerik
                         string szDispVal = (string)gridControl.Rows[iIndex].Cells[iNameItem].Value;
 
                         string szMsg = clsLang.clsLang.msg_backup_need_not_include + "\n\n" + szDispVal;
-                        ClsCommon.ShowMyMessageBox(parent, szMsg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
+                        refCommon.ShowMyMessageBox(parent, szMsg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                     }
 
                     // Returns true whether or not the message was shown.
@@ -101,7 +101,7 @@ namespace clsComTelerik
                         bool bIsDisplayMessage,
                         string szText)
         {
-            clsCommon.main ClsCommon = new clsCommon.main();
+            clsCommon.main refCommon = new clsCommon.main();
 
             for (int iIndex = 0; iIndex < gridControl.Rows.Count; iIndex++)
             {
@@ -112,7 +112,7 @@ namespace clsComTelerik
                         string szDispVal = (string)gridControl.Rows[iIndex].Cells[iNameItem].Value;
 
                         string szMsg = clsLang.clsLang.msg_backup_need_not_include + "\n\n" + szDispVal;
-                        ClsCommon.ShowMyMessageBox(parent, szMsg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
+                        refCommon.ShowMyMessageBox(parent, szMsg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
                     }
 
                     return true;

@@ -137,8 +137,8 @@ namespace clsCopyFile
         /// For more information about the callback function, see CopyProgressRoutine. </param>
         /// <param name="lpData">The argument to be passed to the callback function.
         /// This parameter can be null.</param>
-        /// <param name="pbCancel">If this flag is set to TRUE during the copy operation, the operation is canceled;
-        /// otherwise, it will be ERROR_REQUEST_ABORTED.</param>
+        /// <param name="pbCancel">If this flag is set to TRUE during the copy operation, the operation is canceled
+        /// and fails with ERROR_REQUEST_ABORTED.</param>
         /// <param name="dwCopyFlags">Flags that specify how the file is to be copied.</param>
         /// <returns>If the function succeeds the output is non-zero TRUE</returns>
         [DllImport("Kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true),
@@ -155,7 +155,7 @@ namespace clsCopyFile
         #endregion
 
         /// <summary>
-        /// Copies a file and reports back progress data.
+        /// Copies a file without progress reporting.
         /// </summary>
         /// <param name="source">An existing file to copy.</param>
         /// <param name="destination">The destination file to create.</param>
@@ -204,10 +204,9 @@ namespace clsCopyFile
         /// <param name="dwErrorCode">The result of the copy operation.</param>
         /// <returns>true if the file is successfully copied.</returns>
         /// <remarks>
-        /// Occurs when a file being copied is too long.
-        /// Occurs when one of the specified directory or file in path is not found.
-        /// Occurs when the copy operation is canceled.
-        /// Occurs when the user does not have the required permission to read the file to be copied or to create the destination file.
+        /// Throws nothing: a path that is too long, a directory or file in the path that is not
+        /// found, a canceled copy or a missing permission to read the source or create the
+        /// destination each return false.
         /// </remarks>
         public static bool CopyFile(
             FileInfo source,
@@ -221,7 +220,7 @@ namespace clsCopyFile
         }
 
         /// <summary>
-        /// Copies a file and reports back progress data.
+        /// Copies a file without progress reporting.
         /// </summary>
         /// <param name="source">An existing file to copy.</param>
         /// <param name="destination">The destination file to create.</param>
@@ -234,10 +233,9 @@ namespace clsCopyFile
         /// <param name="dwErrorCode">The result of the copy operation.</param>
         /// <returns>true if the file is successfully copied.</returns>
         /// <remarks>
-        /// Occurs when a file being copied is too long.
-        /// Occurs when one of the specified directory or file in path is not found.
-        /// Occurs when the copy operation is canceled.
-        /// Occurs when the user does not have the required permission to read the file to be copied or to create the destination file.
+        /// Throws nothing: a path that is too long, a directory or file in the path that is not
+        /// found, a canceled copy or a missing permission to read the source or create the
+        /// destination each return false.
         /// </remarks>
         public static bool CopyFile(
             FileInfo source,
@@ -249,7 +247,7 @@ namespace clsCopyFile
             )
         {
             // A new logger is created on every call. Both failure paths below write to it.
-            clsLog.main ClsLog = new clsLog.main();
+            clsLog.main refLog = new clsLog.main();
 
 
             // The caller's value is overwritten. After this, 0 on a false return means the failure
@@ -308,7 +306,7 @@ namespace clsCopyFile
                     // SetLastError. Formatting and logging first could overwrite the last error.
                     dwErrorCode = Marshal.GetLastWin32Error();
                     string szErrLog = string.Format("[Error] ErrorCode={0}  Copy File {1} to {2} Error happen", dwErrorCode , source.FullName, destination.FullName);
-                    ClsLog.WriteLogFile(szErrLog, clsLog.main.LogType.Error);
+                    refLog.WriteLogFile(szErrLog, clsLog.main.LogType.Error);
 
                     return false;
                 }
@@ -321,7 +319,7 @@ namespace clsCopyFile
                 // native call. For that reason the code is set here by hand rather than read from
                 // the system. This catch must stay above the general Exception catch.
                 dwErrorCode = 0xCE; //ERROR_FILENAME_EXCED_RANGE;
-                ClsLog.WriteLogFile("[Error] Too Long Path on CopyFile API.", clsLog.main.LogType.Error);
+                refLog.WriteLogFile("[Error] Too Long Path on CopyFile API.", clsLog.main.LogType.Error);
             }
             catch (Exception e)
             {
@@ -338,7 +336,7 @@ namespace clsCopyFile
                 // source or destination can still be null here, because the null-argument
                 // exceptions land in this catch.
                 string szErrLog = string.Format("[Error] Copy File {0} to {1} Error happen Error={2}", source == null ? null : source.FullName, destination == null ? null : destination.FullName, e.Message);
-                ClsLog.WriteLogFile(szErrLog, clsLog.main.LogType.Error);
+                refLog.WriteLogFile(szErrLog, clsLog.main.LogType.Error);
             }
 
             // This line is reached only after one of the catches has run.

@@ -161,21 +161,20 @@ namespace clsElbenor
             // Every rule gets the application's own folder appended to its file-exclude list, so
             // the driver never blocks the program that manages it. Example: with a startup path of
             // C:\App and sFileExc "D:\Tmp\*", the driver receives "D:\Tmp\*|C:\App\*".
-            string sData = Application.StartupPath + "\\*";
-            Int32 iRet = 0;
-            // Add ExlcusiveFolder
+            string sAppFolder = Application.StartupPath + "\\*";
+            // Add the program's own folder to the exclude list
             if (sFileExc == "|" || sFileExc.Length<=1)
             {
-                sFileExc = sData;
+                sFileExc = sAppFolder;
             }
             else
             {
                 // A separator is only added when the caller's list doesn't already end in one,
                 // which avoids an empty "||" element in the list.
                 if (sFileExc.Substring(sFileExc.Length - 1) != "|")
-                    sFileExc = sFileExc + "|" + sData;
+                    sFileExc = sFileExc + "|" + sAppFolder;
                 else
-                    sFileExc = sFileExc + sData;
+                    sFileExc = sFileExc + sAppFolder;
             }
 
             // A leading separator is dropped here because the driver receives the list as given.
@@ -183,9 +182,7 @@ namespace clsElbenor
             if (sFileExc.Length>1 && sFileExc.Substring(0, 1) == "|")
                 sFileExc = sFileExc.Substring(1, sFileExc.Length - 1);
 
-            iRet = Flt_AFP_AddEntry(lpSession, dwOperation, sFileInc, sFileExc, sProcInc, sProcExc, iActive, isSaveToRegistry);
-
-            return iRet;
+            return Flt_AFP_AddEntry(lpSession, dwOperation, sFileInc, sFileExc, sProcInc, sProcExc, iActive, isSaveToRegistry);
         }
 
         public bool ReleasePolicy(Int32 lpSession, string szOrigFI)
@@ -409,7 +406,7 @@ namespace clsElbenor
             StringBuilder sProcInc = new StringBuilder(8192);
             StringBuilder sProcExc = new StringBuilder(8192);
 
-            UInt32 dwOperation = 0;
+            UInt32 dwFlags = 0;
             UInt32 idxStatus = 0;
 
             for (Int32 idxEntryId = iPolicyNum - 1; idxEntryId >= 0; idxEntryId--)
@@ -419,19 +416,18 @@ namespace clsElbenor
                 sProcInc.Length = 0;
                 sProcExc.Length = 0;
 
-                dwOperation = 0;
+                dwFlags = 0;
                 idxStatus = 0;
 
                 // The ATE entry getter takes its arguments in a different order from the AFP one:
-                // the strings come first, then flags and status by reference. Here dwOperation
-                // receives the entry's flags.
+                // the strings come first, then flags and status by reference.
                 lIndex = Flt_ATE_GetEntryID(lpSession, idxEntryId,
                                             sFileInc, sFileExc, sProcInc, sProcExc,
-                                            ref dwOperation, ref idxStatus);
+                                            ref dwFlags, ref idxStatus);
                 if (lIndex >= 0)
                 {
                     string sLogData = string.Format("[Debug] ReleasePolicy_Encrypt FileInc=[{0}] FileExc=[{1}] ProcInc=[{2}] ProcExc=[{3}] oper=[{4}] Status=[{5}]",
-                        sFileInc.ToString(), sFileExc.ToString(), sProcInc.ToString(), sProcExc.ToString(), dwOperation, idxStatus);
+                        sFileInc.ToString(), sFileExc.ToString(), sProcInc.ToString(), sProcExc.ToString(), dwFlags, idxStatus);
                     refLog.WriteLogFile(sLogData, clsLog.main.LogType.Information);
 
                     if (sFileInc.ToString().IndexOf(szOrigFI, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -471,7 +467,7 @@ namespace clsElbenor
         public const int ATE_NORMAL = (ATE_FLAG_FLUSH_CACHE_ON_OPEN + ATE_FLAG_FLUSH_CACHE_ON_CLOSE + ATE_FLAG_ALLOW_DIR_RENAME + 
 				                                                  ATE_FLAG_ALWAYS_ALLOW_RENAME + ATE_FLAG_ALLOW_SAME_FOLDER_RENAME);
 
-        public string AppendBackSpaceAst(string szFile)
+        public string AppendBackSlashAst(string szFile)
         {
             // A single "\*" is appended unless the path already ends in one. Example: "C:\Data"
             // becomes "C:\Data\*". Paths shorter than two characters throw here.
@@ -506,7 +502,7 @@ namespace clsElbenor
 		public static extern void DisplayRansomInformation();
 
 		[DllImport("FIntDrv.dll", CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern void InitializeCallbackString(Int32 dwStack, Int32 dwShowMethod, Int32 dwKillProcess, string szAlertTitle, string szProgramDetail, string szNotifyMessage, string szApplication, string szSignature, string szLocation, string szDomain, string szApplyTo, string szAboutApplication, string szAboutCompany, string szTackAction, string szAlways, string szUntilReboot, string szAllowButton, string szBlockButton);
+        public static extern void InitializeCallbackString(Int32 dwOperation, Int32 dwShowMethod, Int32 dwKillProcess, string szAlertTitle, string szProgramDetail, string szNotifyMessage, string szApplication, string szSignature, string szLocation, string szDomain, string szApplyTo, string szAboutApplication, string szAboutCompany, string szTakeAction, string szAlways, string szUntilReboot, string szAllowButton, string szBlockButton);
 
         [DllImport("FIntDrv.dll", CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern void IsAllowBackupFolder(Boolean bAllow);

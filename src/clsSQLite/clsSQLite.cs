@@ -43,17 +43,17 @@ namespace clsSQLite
             }
         }
 
-        public SQLiteConnection SQL_Connect(string szDBPath)
+        public SQLiteConnection SQL_Connect(string szConnString)
         {
             try
             {
-                SQLiteConnection tmpConn = new SQLiteConnection(szDBPath);
+                SQLiteConnection tmpConn = new SQLiteConnection(szConnString);
                 tmpConn.Open();
                 return tmpConn;
             }
             catch (Exception ex)
             {
-                string szLogString = string.Format("Exception on SQL_Connect. DB={0} Eror={1}", szDBPath, ex.Message);
+                string szLogString = string.Format("Exception on SQL_Connect. DB={0} Eror={1}", szConnString, ex.Message);
                 refLog.WriteLogFile(szLogString, clsLog.main.LogType.Error);
                 return null;
             }

@@ -109,7 +109,7 @@ namespace clsVersionUp
                 + "&VerMinor=" + clsGlobal.clsGlobal.g_ver_VersionMinor.ToString()
                 + "&ServicePack=" + refCommon.ConvertToDB(refCommon.ConvertToASP(clsGlobal.clsGlobal.g_ver_ServicePack))
                 + "&Version=" + refCommon.ConvertToDB(refCommon.ConvertToASP(clsGlobal.clsGlobal.g_ver_Version));
-            int nTimeout = 10000;
+            int nTimeout = clsWEB.clsWEB.g_DefaultInternetWaitingTime;
             string szResult = "";
             string szError = "";
             bResult = refWEB.GetDataFromWEB(szURL, szParam, nTimeout, ref szResult, ref szError);
@@ -265,7 +265,7 @@ namespace clsVersionUp
             return true;
         }
 
-        private bool RegisterPendingFiles(ref int refCount)
+        private bool RegisterPendingFiles(ref int nPendingCount)
         {
             bool bResult = false;
             foreach (GetVersionUpListType item in gVersionUpList)
@@ -299,7 +299,7 @@ namespace clsVersionUp
                     {
                         if (item.dwNeedMessage == 1)
                         {
-                            refCount = refCount + 1;
+                            nPendingCount = nPendingCount + 1;
                         }
                         refLog.WriteLogFile(string.Format("[Version] Success MoveFileEx-Pending temp={0} local={1}  server={2}", item.szTempFileName, item.szLocalPath, item.szServerPath), clsLog.main.LogType.Error);
                     }

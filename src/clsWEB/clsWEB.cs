@@ -147,13 +147,13 @@ namespace clsWEB
                     dataDummyStream1.Close();
                     WebResponse dummyResponse = dummyRequest.GetResponse();
                     refLog.WriteLogFile(string.Format("[F-MEDIA] Status of GetDataFromWEB  [{0}] [{1}]", ((HttpWebResponse)dummyResponse).StatusDescription, szURL), clsLog.main.LogType.Information);
-                    Stream dummyResponselStream = dummyResponse.GetResponseStream();
-                    StreamReader dummuRreader = new StreamReader(dummyResponselStream);
-                    string dummyResponseFromServer = dummuRreader.ReadToEnd();
+                    Stream dummyResponseStream = dummyResponse.GetResponseStream();
+                    StreamReader dummyReader = new StreamReader(dummyResponseStream);
+                    string dummyResponseFromServer = dummyReader.ReadToEnd();
                     // If the main request below fails, szRetData still holds the warm-up response.
                     szRetData = dummyResponseFromServer;
-                    dummuRreader.Close();
-                    dummyResponselStream.Close();
+                    dummyReader.Close();
+                    dummyResponseStream.Close();
                     dummyResponse.Close();
                 }
                 catch(System.Exception)
@@ -194,7 +194,7 @@ namespace clsWEB
                 WebResponse response = request.GetResponse();
                 // Assumes an HTTP(S) URL. Any other scheme makes this cast throw, which is
                 // reported as failure.
-                refLog.WriteLogFile(string.Format("[F-MEDIA] Status of GetDataFromWEB  [{0}] [{1}]", ((HttpWebResponse)response).StatusDescription.ToString(), szURL), clsLog.main.LogType.Information);
+                refLog.WriteLogFile(string.Format("[F-MEDIA] Status of GetDataFromWEB  [{0}] [{1}]", ((HttpWebResponse)response).StatusDescription, szURL), clsLog.main.LogType.Information);
                 // Get the stream containing content returned by the server.
                 Stream dataStream = response.GetResponseStream();
                 // Open the stream using a StreamReader for easy access.
@@ -220,7 +220,7 @@ namespace clsWEB
             }
         }
 
-        ProgressBar myProc = null;
+        ProgressBar myProgressBar = null;
         DateTime timeCur;
         /// <summary>
         /// timeCur restarts on every progress event, so the timeout in downloadFile measures time
@@ -230,14 +230,14 @@ namespace clsWEB
         {
             // Runs on the UI thread because DoEvents in downloadFile pumps the WebClient
             // callbacks, which were captured from this thread's context.
-            if (this.myProc != null)
+            if (this.myProgressBar != null)
             {
-                myProc.Value = e.ProgressPercentage;
+                myProgressBar.Value = e.ProgressPercentage;
             }
             this.timeCur = DateTime.Now;
         }
 
-        int isDonwStatus = 0;
+        int iDownloadStatus = 0;
         /// <summary>
         /// 0 means still running, 1 means done and -1 means failed or cancelled.
         /// </summary>
@@ -245,11 +245,11 @@ namespace clsWEB
         {
             if (e.Error == null)
             {
-                this.isDonwStatus = 1;  //sucess`
+                this.iDownloadStatus = 1;  //success
             }
             else
             {
-                this.isDonwStatus = -1; //Error`
+                this.iDownloadStatus = -1; //Error
             }
         }
 
@@ -259,11 +259,11 @@ namespace clsWEB
         /// instance must not run two downloads at once. A progress bar passed to an earlier call
         /// stays attached when null is passed.
         /// </summary>
-        public bool downloadFile(string szURL, string szLocalFile, int dwTimeOutSec, ProgressBar appProc)
+        public bool downloadFile(string szURL, string szLocalFile, int dwTimeOutSec, ProgressBar appProgressBar)
         {
-            if (appProc != null)
+            if (appProgressBar != null)
             {
-                this.myProc = appProc;
+                this.myProgressBar = appProgressBar;
             }
 
             using (System.Net.WebClient wc = new System.Net.WebClient())
@@ -275,11 +275,11 @@ namespace clsWEB
                 // cannot happen.
                 wc.DownloadFileAsync(new System.Uri(MapServerUrl(szURL)), szLocalFile);
                 this.timeCur = DateTime.Now;
-                this.isDonwStatus = 0;
+                this.iDownloadStatus = 0;
 
                 while (true)
                 {
-                    if (this.isDonwStatus != 0)
+                    if (this.iDownloadStatus != 0)
                     {
                         break;
                     }
@@ -298,7 +298,7 @@ namespace clsWEB
                 // szLocalFile. The cancel-time completion event is never pumped here, so the
                 // status stays 0 and the call reports failure.
                 wc.CancelAsync();
-                if (this.isDonwStatus == 1)
+                if (this.iDownloadStatus == 1)
                 {
                     this.refLog.WriteLogFile(string.Format("Download Finished on downloadFile URL={0} LocalFile={1}", szURL, szLocalFile), clsLog.main.LogType.Information);
                     return true;

@@ -12,7 +12,8 @@ namespace comRegistry
     /// Registry helper that acts directly when the target is HKEY_CURRENT_USER or the process is
     /// both in the admin group and elevated. Otherwise each operation is sent as one tab-separated
     /// command string to the privileged helper over the named pipe, and the helper's reply is read
-    /// from out_parm. Every public method logs and returns false instead of throwing.
+    /// from out_parm. Every public method but IsRegistryValueExists logs and returns false instead
+    /// of throwing.
     /// </summary>
     public class main
     {
@@ -505,7 +506,7 @@ namespace comRegistry
         /// no elevation is needed. A key that cannot be opened reads as "value does not exist".
         /// Exceptions are not caught here.
         /// </summary>
-        public bool IsRegistryValueExists(RegistryHive regHive, string szKey, string szValue)
+        public bool IsRegistryValueExists(RegistryHive regHive, string szKey, string szName)
         {
             RegistryKey key = null;
             if (regHive == RegistryHive.LocalMachine)
@@ -536,7 +537,7 @@ namespace comRegistry
             }
 
 
-            bool bExists = key.GetValue(szValue) != null;
+            bool bExists = key.GetValue(szName) != null;
             key.Close();
             return bExists;
         }
@@ -630,8 +631,7 @@ namespace comRegistry
                         szMSZ.Add(szValue);
                     }
 
-                    string[] szArr = szMSZ.ToArray();
-                    bRes = MyRegistrySetValue(regHive, szKey, szName, szArr, RegistryValueKind.MultiString);
+                    bRes = MyRegistrySetValue(regHive, szKey, szName, szMSZ.ToArray(), RegistryValueKind.MultiString);
                 }
                 else
                 {

@@ -108,10 +108,10 @@ namespace FolderProtect.Tests
         }
 
         [Fact]
-        public void AppendBackSpaceAstEndsThePathWithOneWildcard()
+        public void AppendBackSlashAstEndsThePathWithOneWildcard()
         {
-            Assert.Equal(@"C:\Data\*", driver.AppendBackSpaceAst(@"C:\Data"));
-            Assert.Equal(@"C:\Data\*", driver.AppendBackSpaceAst(@"C:\Data\*"));
+            Assert.Equal(@"C:\Data\*", driver.AppendBackSlashAst(@"C:\Data"));
+            Assert.Equal(@"C:\Data\*", driver.AppendBackSlashAst(@"C:\Data\*"));
         }
     }
 }
