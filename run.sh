@@ -3,7 +3,6 @@
 # starts FolderProtect.exe under Mono on the current display (or under Xvfb when there is none).
 set -e
 cd "$(dirname "$0")"
-root=$(pwd)
 bin=src/FolderProtect/bin/Debug/net48
 if [ ! -f "$bin/FolderProtect.exe" ] || ! command -v mono >/dev/null; then
     bash test.sh --build-only

@@ -46,7 +46,7 @@ namespace clsCommon
                     return;
                 }
                 string szErrMsg = "";
-                string szData = "PC=" + ((int)clsGlobal.clsGlobal.g_ProductType).ToString() + "&LC=" + clsLang.clsLang.g_LanguageCode;
+                string szData = "PC=" + clsGlobal.clsGlobal.g_ProductType.ToString() + "&LC=" + clsLang.clsLang.g_LanguageCode;
                 string szRetData = PostToVendorServer("https://www.vendor.example/prg/sp_GetPredefinedList.asp", szData, ref szErrMsg);
                 if (szRetData == null)
                 {
@@ -90,7 +90,7 @@ namespace clsCommon
         {
             if (bIsSaveToServer == true)
             {
-                string szData = "PC=" + ((int)clsGlobal.clsGlobal.g_ProductType).ToString() + "&SN=" + clsGlobal.clsGlobal.g_SerialNo +
+                string szData = "PC=" + clsGlobal.clsGlobal.g_ProductType.ToString() + "&SN=" + clsGlobal.clsGlobal.g_SerialNo +
                                 "&EMAIL=" + Uri.EscapeDataString(szEMail);
                 if (SendToVendorServer(parent, "https://www.vendor.example/prg/sp_SaveEMail.asp", szData) == false)
                 {
@@ -120,7 +120,7 @@ namespace clsCommon
             }
             if (bIsSaveToServer == true)
             {
-                string szData = "PC=" + ((int)clsGlobal.clsGlobal.g_ProductType).ToString() + "&SN=" + clsGlobal.clsGlobal.g_SerialNo +
+                string szData = "PC=" + clsGlobal.clsGlobal.g_ProductType.ToString() + "&SN=" + clsGlobal.clsGlobal.g_SerialNo +
                                 "&PW=" + Uri.EscapeDataString(szNewPassword);
                 if (SendToVendorServer(parent, "https://www.vendor.example/prg/sp_SavePassword.asp", szData) == false)
                 {

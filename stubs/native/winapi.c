@@ -595,10 +595,11 @@ typedef struct {
     unsigned long til_or_since, idle, eventMask;
 } XScreenSaverInfo;
 
-/* The one connection to the X server that the calls below share (libX11, loaded at run time);
- * NULL without the library or a display. Called under g_lock. */
+/* libX11, loaded at run time. */
 static void *g_x11;
 
+/* The one connection to the X server that the calls below share; NULL without the library or a
+ * display. Called under g_lock. */
 static void *x_display(void)
 {
     static int tried;

@@ -22,7 +22,7 @@ namespace FolderProtect.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
-            new Thread(() => { var ctx = listener.GetContext(); handler(ctx); listener.Stop(); }) { IsBackground = true }.Start();
+            new Thread(() => { handler(listener.GetContext()); listener.Stop(); }) { IsBackground = true }.Start();
             return prefix;
         }
 
