@@ -134,7 +134,7 @@ namespace FolderProtect
             mainPage_Purchase.Item.TextWrap = true;
             mainPage_Exit.Item.TextWrap = true;
 
-            mainPage.ViewElement.ItemDragMode = Telerik.WinControls.UI.PageViewItemDragMode.Disabled;
+            mainPage.ViewElement.ItemDragMode = Telerik.WinControls.UI.PageViewItemDragMode.None;
 
             // The cast assumes the page view uses the strip element; any other view mode makes
             // this null and the loop throws.

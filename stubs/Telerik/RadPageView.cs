@@ -13,7 +13,7 @@ namespace Telerik.WinControls.UI
     [Flags]
     public enum StripViewButtons { None = 0, All = -1 }
     public enum StripViewAlignment { Top, Left }
-    public enum PageViewItemDragMode { Disabled, Preview }
+    public enum PageViewItemDragMode { None, Preview }
     public enum PageViewItemSizeMode { EqualHeight, EqualSize }
     public enum PageViewContentOrientation { Horizontal }
 
