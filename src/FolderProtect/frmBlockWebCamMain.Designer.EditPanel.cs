@@ -27,7 +27,7 @@ namespace FolderProtect
     /// Handlers are shared: both user grids format through gridPreDefined_CellFormatting, and
     /// chkDenyPopup raises chkDisplayPopup_ToggleStateChanged.
     /// </summary>
-    private void InitializeComponentPart3()
+    private void InitializeComponentEditPanel()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBlockWebCamMain));
       this.cmdDeleteItems.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -2,7 +2,7 @@ namespace FolderProtect
 {
     public partial class frmBlockWebCamMain
     {
-        void InitializeComponentPart4()
+        void InitializeComponentLicense()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBlockWebCamMain));
             // 

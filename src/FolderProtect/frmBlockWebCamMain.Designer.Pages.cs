@@ -26,7 +26,7 @@ namespace FolderProtect
         /// Lays out the remaining pages. All three password boxes share one TextChanged handler.
         /// Idle time is capped at 1440 minutes, one day.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeComponentPages()
         { 
             // cmdSearch
             this.cmdSearch.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

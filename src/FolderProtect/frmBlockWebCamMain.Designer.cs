@@ -28,7 +28,8 @@ namespace FolderProtect
 	{
 		/// <summary>
 		/// Creates all controls and suspends layout, then leaves the rest of the setup to
-		/// InitializeComponentPart2, Part3 and Part4, in that order.
+		/// InitializeComponentPages, InitializeComponentEditPanel and InitializeComponentLicense,
+		/// in that order.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -820,9 +821,9 @@ namespace FolderProtect
 			this.chkBlockLogOnly.Text = "View blocked logs only";
 			this.chkBlockLogOnly.TextWrap = true;
 			this.chkBlockLogOnly.ThemeName = "TelerikMetro";
-			this.InitializeComponentPart2();
-			this.InitializeComponentPart3();
-			this.InitializeComponentPart4();
+			this.InitializeComponentPages();
+			this.InitializeComponentEditPanel();
+			this.InitializeComponentLicense();
 		}
 	}
 }
