@@ -380,7 +380,8 @@ namespace FolderProtect
                 DataSet objDataSet = new DataSet();
                 objDataSet.Tables.Add(strSheetName);
 
-                // Exports the TypeName to ProcessPath columns only; RowID and TypeCode (status) are left out.
+                // Exports the TypeName to ProcessPath columns only; RowID and TypeCode (status) are
+                // left out.
                 objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.TypeName].HeaderText);
                 objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.Date].HeaderText);
                 objDataSet.Tables[strSheetName].Columns.Add(gridViewLog.Columns[(int)ViewLog_Idx.ProcessName].HeaderText);
@@ -500,8 +501,8 @@ namespace FolderProtect
 
             if (e.CellElement.RowInfo is GridViewDataRowInfo)
             {
-                // The TypeCode column holds the status; any value other than "A" is drawn in the block
-                // colour.
+                // The TypeCode column holds the status; any value other than "A" is drawn in the
+                // block colour.
                 string strStatus = (string)e.CellElement.RowInfo.Cells[(int)ViewLog_Idx.TypeCode].Value;
                 if (strStatus != "A")
                 {
